@@ -1,0 +1,38 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using TransportadoraWeb.APIs.Core;
+
+namespace TransportadoraWeb.APIs.Entregas.Request
+{
+    /// <summary>
+    /// Status update for one invoice, stamped with the device's clock.
+    /// </summary>
+    public class NFRequest
+    {
+        /// <summary>
+        /// The value-type properties are never null, so an absent field still gets its default,
+        /// such as 0.
+        /// </summary>
+        [Required]
+        public int IdUsuario { get; set; }
+
+        [Required]
+        public int IdNotaFiscal { get; set; }
+
+        [Required]
+        public int IdSituacao { get; set; }
+
+        /// <summary>
+        /// Not set by the constructor; it is assigned through its setter.
+        /// </summary>
+        [Required]
+        public DateTime DataDispositivo { get; set; }
+
+        public NFRequest(int idUsuario, int idNotaFiscal, int idSituacao)
+        {
+            IdUsuario = idUsuario;
+            IdNotaFiscal = idNotaFiscal;
+            IdSituacao = idSituacao;
+        }
+    }
+}
