@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Authorization;
 using TransportadoraWeb.BD;
-using TransportadoraWeb.Enums;
 using TransportadoraWeb.Models;
 using TransportadoraWeb.Utils;
 using static Microsoft.EntityFrameworkCore.DbLoggerCategory;

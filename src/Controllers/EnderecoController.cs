@@ -63,7 +63,7 @@ namespace TransportadoraWeb.Controllers
                 try
                 {
                     //Usuario
-                    var usuario = Get<Models.Usuario>(HttpContext.Session, Sessao.USUARIO_LOGADO);
+                    var usuario = HttpContext.Session.Get<Models.Usuario>(Sessao.USUARIO_LOGADO);
 
                     //Endereco
                     endereco.Cep = RemoveCaracteres(endereco.Cep);
@@ -173,7 +173,7 @@ namespace TransportadoraWeb.Controllers
                 try
                 {
                     //Usuario
-                    var usuario = Get<Models.Usuario>(HttpContext.Session, Sessao.USUARIO_LOGADO);
+                    var usuario = HttpContext.Session.Get<Models.Usuario>(Sessao.USUARIO_LOGADO);
 
                     endereco.DataExclusao = DateTime.Now;
                     endereco.IdUsuarioExclusao = usuario.IdUsuario;

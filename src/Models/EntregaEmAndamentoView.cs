@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TransportadoraWeb.Utils.Localizacao;
+using static TransportadoraWeb.Utils.Localizacao;
 
 namespace TransportadoraWeb.Models
 {

@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using TransportadoraWeb.APIs.Mensagens.Enums;
 using TransportadoraWeb.APIs.Mensagens.Request;
 using TransportadoraWeb.APIs.Mensagens.Response;
 using TransportadoraWeb.BD;
@@ -49,7 +50,7 @@ namespace TransportadoraWeb.APIs.Mensagens
                 {
                     conversa = new Conversa()
                     {
-                        IdTipoConversa = request.IdRota != null ? (int)ETipoConversa.Privada : (int)ETipoConversa.Publica,
+                        IdTipoConversa = request.IdRota != null ? (int)TipoConversaEnum.MotoristaEmpresa : (int)TipoConversaEnum.EmpresaEmpresa,
                         IdRota = request.IdRota == 0 ? null : request.IdRota,
                         DataInicio = dataCriacao,
                         IdUsuarioInicio = request.IdUsuarioRemetente
@@ -85,8 +86,8 @@ namespace TransportadoraWeb.APIs.Mensagens
                     IdUsuarioCriacao = request.IdUsuarioRemetente,
                     DataCriacao = dataCriacao,
                     IdTipoMensagem = request.TipoMensagem,
-                    ValorTexto = request.TipoMensagem == (int)ETipoMensagem.Texto ? request.ConteudoMensagem : null,
-                    ValorBinario = request.TipoMensagem == (int)ETipoMensagem.Audio ? Convert.FromBase64String(request.ConteudoMensagem) : null
+                    ValorTexto = request.TipoMensagem == (int)TipoMensagemEnum.Texto ? request.ConteudoMensagem : null,
+                    ValorBinario = request.TipoMensagem == (int)TipoMensagemEnum.Audio ? Convert.FromBase64String(request.ConteudoMensagem) : null
                 };
                 await _context.Mensagems.AddAsync(mensagem);
                 await _context.SaveChangesAsync();

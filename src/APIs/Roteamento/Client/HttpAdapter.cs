@@ -15,7 +15,7 @@ namespace TransportadoraWeb.APIs.Roteamento.Client
     public class HttpAdapter
     {
         private static readonly string API_KEY = "YOUR_OPENROUTESERVICE_API_KEY";
-        public static readonly string URL_NOMINATIM = "https://nominatim.openstreetmap.org/search?q=@&format=geojson";
+        public static string URL_NOMINATIM = "https://nominatim.openstreetmap.org/";
         public static string URL_ROUTE_SERVICE = "http://dev.routing.example:8880/ors/v2/directions/driving-car/geojson";
         public static string URL_ROUTE_SERVICE_2 = "https://api.openrouteservice.org/v2/directions/driving-car/geojson";
         private readonly HttpClient client;
@@ -39,6 +39,7 @@ namespace TransportadoraWeb.APIs.Roteamento.Client
 
             var config = builder.Build();
             URL_ROUTE_SERVICE = config.GetSection("OpenRouteService").GetValue(typeof(string), "url").ToString();
+            URL_NOMINATIM = config["Nominatim:url"];
         }
 
         public async Task<GeoJsonN> ObterCoordenadas(string logradouro, int numero, string complemento, string bairro, string cidade, string cep)
@@ -60,7 +61,7 @@ namespace TransportadoraWeb.APIs.Roteamento.Client
 
                 // The number and complement are joined with no separator. For example, 120 with
                 // complement "A" and street "Rua+X" gives "120A+Rua+X".
-                string url = $"https://nominatim.openstreetmap.org/search?street={numero}{complemento ?? string.Empty}+{logradouro}&" +
+                string url = $"{URL_NOMINATIM}search?street={numero}{complemento ?? string.Empty}+{logradouro}&" +
                     $"county={bairro}&city={cidade}&format=geojson";
 
                 HttpResponseMessage response = await client.GetAsync(url);

@@ -1,5 +1,4 @@
 using TransportadoraWeb.APIs.Core;
-using TransportadoraWeb.APIs.Entregas.Response.Entities;
 using TransportadoraWeb.APIs.Roteamento.Client.Response.OpenRoute;
 
 namespace TransportadoraWeb.APIs.Roteamento.Response

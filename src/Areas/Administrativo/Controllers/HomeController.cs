@@ -4,14 +4,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using System.Net.Mime;
-using TransportadoraWeb.Data;
-using TransportadoraWeb.Data.Dao;
-using TransportadoraWeb.Extensions;
-using TransportadoraWeb.Filters;
-using TransportadoraWeb.Helpers;
 using TransportadoraWeb.Models;
-using TransportadoraWeb.Structs;
-using TransportadoraWeb.ViewModels;
 
 namespace TransportadoraWeb.Areas.Administrativo.Controllers
 {
