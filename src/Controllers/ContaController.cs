@@ -106,7 +106,7 @@ namespace TransportadoraWeb.Controllers
             // Adiciona o usuário no contexto de segurança da aplicação (logado)
             HttpContext.SignInAsync(principal);
 
-            return RedirectToAction("Index", "Home");
+            return RedirectToAction("Index", "Home", new { area = "Administrativo" });
         }
 
         private List<Claim> GetClaimsUsuario(Usuario usuario, Pessoa empresa, List<string> papeis)
@@ -316,7 +316,7 @@ namespace TransportadoraWeb.Controllers
                 Codigo = pessoa.Codigo,
                 Imagem = Funcoes.GetFormFile(pessoa.Imagem),
                 UsuarioCriacao = pessoa.IdUsuarioCriacaoNavigation,
-                Cnpj = pessoa.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Constantes.Tipos.DOCUMENTO_CNPJ && d.DataExclusao == null).Codigo,
+                Cnpj = pessoa.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Constantes.Tipos.DOCUMENTO_CNPJ && d.DataExclusao == null)?.Codigo,
             };
 
             ViewData["PapelPessoas"] = pessoa.PapelPessoas.ToList();
@@ -395,7 +395,7 @@ namespace TransportadoraWeb.Controllers
             pessoa.IdUsuarioExclusaoNavigation = usuarioExclusao;
             pessoa.IdUsuarioCriacaoNavigation = usuarioCriacao;
 
-            return VIEW(pessoa);
+            return VIEW(pessoaJuridica);
         }
         #endregion
     }

@@ -14,7 +14,6 @@ namespace TransportadoraWeb.Utils
         public static void DOCUMENTO(TransportadoraContext context, Documento documento, ModelStateDictionary modelState, string campo)
         {
             string codigo = Funcoes.Numeros(documento.Codigo);
-            TipoDocumento tipo = context.TipoDocumentos.FirstOrDefault(t => t.IdTipoDocumento == documento.IdTipoDocumento);
 
             bool valido = documento.IdTipoDocumento switch
             {
@@ -25,7 +24,7 @@ namespace TransportadoraWeb.Utils
 
             if (!valido)
             {
-                modelState.AddModelError(campo, $"{tipo?.Nome ?? "Documento"} inválido.");
+                modelState.AddModelError(campo, documento.IdTipoDocumento == Tipos.DOCUMENTO_CNPJ ? "CNPJ inválido." : documento.IdTipoDocumento == Tipos.DOCUMENTO_CPF ? "CPF inválido." : "Documento inválido.");
             }
         }
 
