@@ -130,7 +130,12 @@ namespace TransportadoraWeb.APIs.Entregas
 
                 var listaSituacaoNotaFiscal = _context.SituacaoNotaFiscals.Where(x => x.IdNotaFiscal == notaFiscal.IdNotaFiscal && x.DataFim == null).ToList();
                 if (listaSituacaoNotaFiscal.Count > 0)
-                    listaSituacaoNotaFiscal.ForEach(x => x.DataFim = DateTime.Now);
+                    listaSituacaoNotaFiscal.ForEach(x =>
+                    {
+                        x.DataFim = DateTime.Now;
+                        _context.SituacaoNotaFiscals.Attach(x);
+                        _context.Entry(x).Property(y => y.DataFim).IsModified = true;
+                    });
 
                 SituacaoNotaFiscal situacaoEntregaSalvar = new()
                 {
@@ -178,7 +183,12 @@ namespace TransportadoraWeb.APIs.Entregas
                     {
                         var listaSituacaoEntrega = _context.SituacaoEntregas.Where(x => x.IdEntrega == entrega.IdEntrega && x.DataFim == null).ToList();
                         if (listaSituacaoEntrega.Count > 0)
-                            listaSituacaoEntrega.ForEach(x => x.DataFim = DateTime.Now);
+                            listaSituacaoEntrega.ForEach(x =>
+                            {
+                                x.DataFim = DateTime.Now;
+                                _context.SituacaoEntregas.Attach(x);
+                                _context.Entry(x).Property(y => y.DataFim).IsModified = true;
+                            });
 
                         SituacaoEntrega situacaoEntregaSalvar = new()
                         {
@@ -200,7 +210,12 @@ namespace TransportadoraWeb.APIs.Entregas
                     {
                         var listaSituacaoNotaFiscal = _context.SituacaoNotaFiscals.Where(x => x.IdNotaFiscal == notaFiscal.IdNotaFiscal && x.DataFim == null).ToList();
                         if (listaSituacaoNotaFiscal.Count > 0)
-                            listaSituacaoNotaFiscal.ForEach(x => x.DataFim = DateTime.Now);
+                            listaSituacaoNotaFiscal.ForEach(x =>
+                            {
+                                x.DataFim = DateTime.Now;
+                                _context.SituacaoNotaFiscals.Attach(x);
+                                _context.Entry(x).Property(y => y.DataFim).IsModified = true;
+                            });
 
                         SituacaoNotaFiscal situacaoEntregaSalvar = new()
                         {
