@@ -129,7 +129,7 @@ namespace TransportadoraWeb.APIs.Mensagens
                     });
                 }
 
-                return Ok();
+                return Ok(await MarcarMensagens(request, false));
 
             }
             catch (Exception)
@@ -156,7 +156,7 @@ namespace TransportadoraWeb.APIs.Mensagens
                     });
                 }
 
-                return Ok();
+                return Ok(await MarcarMensagens(request, true));
 
             }
             catch (Exception)
@@ -166,6 +166,44 @@ namespace TransportadoraWeb.APIs.Mensagens
                     Mensagem = "Ocorreu um erro ao tentar processar a solicacao de alterar mensagem!"
                 });
             }
+        }
+
+        /// <summary>
+        /// Marca, para o usuario remetente, as mensagens da conversa enviadas pelos outros como entregues (EntregueEm) ou lidas (LidaEm).
+        /// </summary>
+        private async Task<MensagemResponse> MarcarMensagens(MensagemRequest request, bool lida)
+        {
+            var conversa = await _context.Conversas
+                .SingleOrDefaultAsync(x => x.IdRota == request.IdRota &&
+                                           x.ConversaPessoas.Any(y => y.IdPessoa == request.IdPessoaPrimeiroParticipante) &&
+                                           x.ConversaPessoas.Any(y => y.IdPessoa == request.IdPessoaSegundoParticipante));
+
+            if (conversa == null)
+                return new MensagemResponse(false) { Mensagem = "Conversa nao encontrada!" };
+
+            var agora = DateTime.Now;
+            var mensagens = _context.Mensagems.Include(m => m.MensagemUsuarios.Where(mu => mu.IdUsuario == request.IdUsuarioRemetente))
+                .Where(m => m.IdConversa == conversa.IdConversa &&
+                            m.IdUsuarioCriacao != request.IdUsuarioRemetente &&
+                            !m.MensagemUsuarios.Any(mu => mu.IdUsuario == request.IdUsuarioRemetente && (lida ? mu.LidaEm != null : mu.EntregueEm != null)))
+                .ToList();
+
+            foreach (var msg in mensagens)
+            {
+                var mensagemUsuario = msg.MensagemUsuarios.FirstOrDefault();
+                if (mensagemUsuario == null)
+                    _context.MensagemUsuarios.Add(mensagemUsuario = new MensagemUsuario { IdMensagem = msg.IdMensagem, IdUsuario = request.IdUsuarioRemetente });
+                else
+                    _context.MensagemUsuarios.Attach(mensagemUsuario);
+
+                if (lida)
+                    mensagemUsuario.LidaEm = agora;
+                else
+                    mensagemUsuario.EntregueEm = agora;
+            }
+            await _context.SaveChangesAsync();
+
+            return new MensagemResponse(true) { IdConversa = conversa.IdConversa, DataGravacao = agora };
         }
     }
 }
