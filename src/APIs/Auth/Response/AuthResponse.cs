@@ -15,7 +15,7 @@ namespace TransportadoraWeb.APIs.Auth.Response
 
     public class PerfilResponse : BaseResponse
     {
-        public string Imagem;
+        public string Imagem { get; set; }
 
         public PerfilResponse(bool sucesso)
         {
