@@ -210,6 +210,8 @@ namespace TransportadoraWeb.BD
             {
                 _context.Papels.Add(new Papel { IdPapel = Papeis.PF_PORTEIRO, Nome = "Portaria", Descricao = "Portaria", Codigo = "POR", IdTipoPessoa = Tipos.PESSOA_PF });
                 _context.SaveChanges();
+                // The rename below attaches a freshly read copy of this row.
+                _context.ChangeTracker.Clear();
             }
 
             //Verifica para atualizar o papel portaria que virou porteiro

@@ -10,6 +10,21 @@ namespace TransportadoraWeb.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // A vehicle no longer belongs to one company (PessoaVeiculo links vehicles and
+            // people), so Veiculo.idPessoaEmpresa goes. R_101 and its index come off first, since
+            // MySQL will not drop a column that a foreign key still uses.
+            migrationBuilder.DropForeignKey(
+                name: "R_101",
+                table: "Veiculo");
+
+            migrationBuilder.DropIndex(
+                name: "IX_Veiculo_idPessoaEmpresa",
+                table: "Veiculo");
+
+            migrationBuilder.DropColumn(
+                name: "idPessoaEmpresa",
+                table: "Veiculo");
+
             // Nullable, so existing chats stay valid without a route.
             migrationBuilder.AddColumn<int>(
                 name: "idRota",

@@ -1365,7 +1365,7 @@ namespace TransportadoraWeb.Migrations
                         .HasColumnType("varchar(10)")
                         .HasColumnName("ano");
 
-                    b.Property<string>("Cubagem")
+                    b.Property<int?>("Cubagem")
                         .HasColumnType("int(11)")
                         .HasColumnName("cubagem");
 
@@ -1416,7 +1416,7 @@ namespace TransportadoraWeb.Migrations
                         .HasColumnType("varchar(20)")
                         .HasColumnName("renavam");
 
-                    b.Property<string>("Tara")
+                    b.Property<int?>("Tara")
                         .HasColumnType("int(11)")
                         .HasColumnName("tara");
 

@@ -11,14 +11,10 @@ namespace TransportadoraWeb.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Both appointment constraints are dropped first so the columns can be altered with no
-            // constraint on them, then re-created below with cascade delete.
+            // The driver constraint is dropped first so the column can be altered with no
+            // constraint on it, then re-created below with cascade delete.
             migrationBuilder.DropForeignKey(
                 name: "R_105",
-                table: "AgendamentoEntrada");
-
-            migrationBuilder.DropForeignKey(
-                name: "R_161",
                 table: "AgendamentoEntrada");
 
             // Nullable, so existing invoices need no client.
@@ -34,17 +30,14 @@ namespace TransportadoraWeb.Migrations
                 type: "int(11)",
                 nullable: true);
 
-            // Appointments without a vehicle must get one whose id exists in Veiculo before this
-            // runs, or re-adding R_161 below fails; 0 is only the column default.
-            migrationBuilder.AlterColumn<int>(
+            // Existing appointments get vehicle 0, which is no Veiculo id, so they must be given a
+            // vehicle that exists before this runs, or adding R_161 below fails.
+            migrationBuilder.AddColumn<int>(
                 name: "idVeiculo",
                 table: "AgendamentoEntrada",
                 type: "int(11)",
                 nullable: false,
-                defaultValue: 0,
-                oldClrType: typeof(int),
-                oldType: "int(11)",
-                oldNullable: true);
+                defaultValue: 0);
 
             // Same precondition for drivers: every appointment needs an idPessoaMotorista that
             // exists in Pessoa before R_105 is re-added.
@@ -77,6 +70,11 @@ namespace TransportadoraWeb.Migrations
                 name: "IX_NotaFiscal_idPessoaTransportadora",
                 table: "NotaFiscal",
                 column: "idPessoaTransportadora");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_AgendamentoEntrada_idVeiculo",
+                table: "AgendamentoEntrada",
+                column: "idVeiculo");
 
             // Cascade: deleting a Pessoa also deletes the appointments where it is the driver.
             migrationBuilder.AddForeignKey(

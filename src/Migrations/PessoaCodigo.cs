@@ -10,6 +10,17 @@ namespace TransportadoraWeb.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // A blob holds at most 64 KB, too little for a profile image; a mediumblob holds 16 MB.
+            // Widening keeps the images already stored.
+            migrationBuilder.AlterColumn<byte[]>(
+                name: "imagem",
+                table: "Pessoa",
+                type: "mediumblob",
+                nullable: true,
+                oldClrType: typeof(byte[]),
+                oldType: "blob",
+                oldNullable: true);
+
             // Nullable, so existing Pessoa rows stay valid with NULL and need no default value.
             migrationBuilder.AddColumn<string>(
                 name: "codigo",

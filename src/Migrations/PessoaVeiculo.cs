@@ -17,38 +17,45 @@ namespace TransportadoraWeb.Migrations
                 name: "PessoaVeiculo",
                 columns: table => new
                 {
-                    dtinclusao = table.Column<DateTime>(type: "datetime", nullable: false),
-                    idUsuarioInclusao = table.Column<int>(type: "int(11)", nullable: false),
+                    idVeiculo = table.Column<int>(type: "int(11)", nullable: false),
                     idPessoa = table.Column<int>(type: "int(11)", nullable: false),
-                    dtExclusao = table.Column<DateTime>(type: "datetime", nullable: true),
+                    dataInclusao = table.Column<DateTime>(type: "datetime", nullable: false),
                     idUsuarioExclusao = table.Column<int>(type: "int(11)", nullable: true),
-                    TenantId = table.Column<int>(type: "int(11)", nullable: true)
+                    idUsuarioInclusao = table.Column<int>(type: "int(11)", nullable: true),
+                    dataExclusao = table.Column<DateTime>(type: "datetime", nullable: true)
                 },
                 constraints: table =>
                 {
-                    // Deleting a Pessoa row also deletes its rows here, so these links never
-                    // outlive the person.
+                    // The key includes dataInclusao, so a person can be linked to the same vehicle
+                    // again after the earlier link was closed.
+                    table.PrimaryKey("PRIMARY", x => new { x.idVeiculo, x.idPessoa, x.dataInclusao })
+                        .Annotation("MySql:IndexPrefixLength", new[] { 0, 0, 0 });
+                    // No delete action is given, so a Veiculo or Pessoa that is still linked here
+                    // cannot be deleted.
                     table.ForeignKey(
-                        name: "FK_PessoaVeiculo_Pessoa_idPessoa",
+                        name: "R_150",
+                        column: x => x.idVeiculo,
+                        principalTable: "Veiculo",
+                        principalColumn: "idVeiculo");
+                    table.ForeignKey(
+                        name: "R_151",
                         column: x => x.idPessoa,
                         principalTable: "Pessoa",
-                        principalColumn: "Id",
-                        onDelete: ReferentialAction.Cascade);
+                        principalColumn: "idPessoa");
                     // No delete action is given, so a Usuario still named as remover cannot be
                     // deleted while this row exists; the column is nullable, so a row that was
                     // never removed needs no user.
                     table.ForeignKey(
-                        name: "FK_PessoaVeiculo_Usuario_idUsuarioExclusao",
+                        name: "R_152",
                         column: x => x.idUsuarioExclusao,
                         principalTable: "Usuario",
-                        principalColumn: "Id");
-                    // Same rule for the creating user, but this column is required, so every row
-                    // always points to an existing Usuario.
+                        principalColumn: "idUsuario");
+                    // Same rule for the creating user; this column is nullable as well.
                     table.ForeignKey(
-                        name: "FK_PessoaVeiculo_Usuario_idUsuarioInclusao",
+                        name: "R_153",
                         column: x => x.idUsuarioInclusao,
                         principalTable: "Usuario",
-                        principalColumn: "Id");
+                        principalColumn: "idUsuario");
                 })
                 .Annotation("MySql:CharSet", "utf8mb4");
 

@@ -17,6 +17,23 @@ namespace TransportadoraWeb.Migrations
                 table: "Pessoa",
                 newName: "dataAlteracao");
 
+            // Both codes are nullable, so routes and items already stored need none.
+            migrationBuilder.AddColumn<string>(
+                name: "codigo",
+                table: "Rota",
+                type: "varchar(50)",
+                maxLength: 50,
+                nullable: true)
+                .Annotation("MySql:CharSet", "utf8mb4");
+
+            migrationBuilder.AddColumn<string>(
+                name: "codigo",
+                table: "Item",
+                type: "varchar(255)",
+                maxLength: 255,
+                nullable: true)
+                .Annotation("MySql:CharSet", "utf8mb4");
+
             // Rows already in Auditoria get idObjeto 0, since the column is NOT NULL and needs a
             // default.
             migrationBuilder.AddColumn<int>(

@@ -67,6 +67,9 @@ namespace TransportadoraWeb.Migrations
 
             migrationBuilder.AlterColumn<string>(name: "ano", table: "Veiculo", type: "varchar(10)", maxLength: 10, nullable: false, oldClrType: typeof(string), oldType: "varchar(10)", oldMaxLength: 10, oldNullable: true).Annotation("MySql:CharSet", "utf8mb4").OldAnnotation("MySql:CharSet", "utf8mb4");
 
+            // Nullable, so roles that already exist need no code; the seed gives each role one.
+            migrationBuilder.AddColumn<string>(name: "codigo", table: "Papel", type: "varchar(255)", maxLength: 255, nullable: true).Annotation("MySql:CharSet", "utf8mb4");
+
             // R_101 now cascades. Deleting a Pessoa also deletes every Veiculo it owns, and
             // through those vehicles any rows that cascade from Veiculo.
             migrationBuilder.AddForeignKey(name: "R_101", table: "Veiculo", column: "idPessoaEmpresa", principalTable: "Pessoa", principalColumn: "idPessoa", onDelete: ReferentialAction.Cascade);
