@@ -48,7 +48,7 @@ public class ApiTests : IClassFixture<Programa<ApiTests>>
         ctx.AddRange(pessoa, cliente);
         ctx.SaveChanges();
         var usuario = new Usuario { Nome = "Motorista", Login = "mot" + pessoa.IdPessoa, Senha = SENHA, IdPessoa = pessoa.IdPessoa, DataCriacao = agora };
-        var nf = new NotaFiscal { Numero = "NF" + pessoa.IdPessoa, IdPessoaCliente = cliente.IdPessoa, Items = { new Item { Descricao = "Caixa" } } };
+        var nf = new NotaFiscal { Numero = "NF" + pessoa.IdPessoa, Estabelecimento = "Matriz", IdPessoaCliente = cliente.IdPessoa, Items = { new Item { Descricao = "Caixa" } } };
         nf.EnderecoNotaFiscals.Add(new EnderecoNotaFiscal { DataInclusao = agora, IdEnderecoNavigation = new Endereco
             { Logradouro = "Avenida Paulista", Numero = 1578, Bairro = "Bela Vista", Cep = "01310100", Cidade = "São Paulo", Uf = "SP", Pais = "Brasil" } });
         var entrega = new Entrega { Ordem = 1, NotaFiscals = { nf } };
