@@ -455,6 +455,7 @@ namespace TransportadoraWeb.Controllers
 
                 entregas = await _context.NotaFiscals.Include(nf => nf.IdEntregaNavigation)
                                            .Include("SituacaoNotaFiscals.IdSituacaoNavigation")
+                                           .Include("IdEntregaNavigation.SituacaoEntregas.IdSituacaoNavigation")
                                                 .Where(nf => nf.IdEntregaNavigation.IdRotaNavigation.DataPrevista >= dataInicio &&
                                                              nf.IdEntregaNavigation.IdRotaNavigation.DataPrevista < dataFimFiltro &&
                                                              (null == filtroCliente || nf.IdPessoaCliente == filtroCliente)).ToListAsync();

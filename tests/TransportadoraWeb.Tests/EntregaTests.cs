@@ -64,7 +64,7 @@ namespace TransportadoraWeb.Tests
                 var entrega = new Entrega { Ordem = i + 1 };
                 if (situacoes[i] != null)
                     entrega.SituacaoEntregas.Add(new SituacaoEntrega { IdSituacao = situacoes[i].Value, DataInicio = data, DataSincronizacao = data });
-                var nota = new NotaFiscal { Numero = "NF" + Numero(), Serie = "1", IdPessoaCliente = cliente, IdPessoaTransportadora = transportadora };
+                var nota = new NotaFiscal { Numero = "NF" + Numero(), Serie = "1", IdPessoaCliente = cliente, IdPessoaTransportadora = transportadora, Estabelecimento = "Matriz" };
                 nota.Items.Add(new Item { Codigo = "P1", Descricao = "Caixa", Quantidade = 2 });
                 nota.EnderecoNotaFiscals.Add(new EnderecoNotaFiscal
                 {
@@ -103,9 +103,9 @@ namespace TransportadoraWeb.Tests
         {
             var transportadora = Empresa(Papeis.PJ_TRANSPORTADORA);
             int clienteA = Empresa(Papeis.PJ_CLIENTE), clienteB = Empresa(Papeis.PJ_CLIENTE);
-            var doA = Rota(new DateTime(2031, 1, 12, 18, 0, 0), transportadora, clienteA, null);
-            var doB = Rota(new DateTime(2031, 1, 10), transportadora, clienteB, null);
-            var foraDoPeriodo = Rota(new DateTime(2031, 1, 13), transportadora, clienteA, null);
+            var doA = Rota(new DateTime(2031, 1, 12, 18, 0, 0), transportadora, clienteA, (int?)null);
+            var doB = Rota(new DateTime(2031, 1, 10), transportadora, clienteB, (int?)null);
+            var foraDoPeriodo = Rota(new DateTime(2031, 1, 13), transportadora, clienteA, (int?)null);
             const string periodo = "filtroDataInicio=2031-01-10&filtroDataFim=2031-01-12";
 
             var admin = await Pagina(await programa.Entrar(), "/Entrega/NotasFiscais?" + periodo);
@@ -129,8 +129,8 @@ namespace TransportadoraWeb.Tests
         {
             int transportadora = Empresa(Papeis.PJ_TRANSPORTADORA), outra = Empresa(Papeis.PJ_TRANSPORTADORA), cliente = Empresa(Papeis.PJ_CLIENTE);
             var propria = Rota(new DateTime(2031, 2, 10, 9, 0, 0), transportadora, cliente, Situacoes.EN_EM_ANDAMENTO);
-            var deOutra = Rota(new DateTime(2031, 2, 10), outra, cliente, null);
-            var foraDoPeriodo = Rota(new DateTime(2031, 2, 11), transportadora, cliente, null);
+            var deOutra = Rota(new DateTime(2031, 2, 10), outra, cliente, (int?)null);
+            var foraDoPeriodo = Rota(new DateTime(2031, 2, 11), transportadora, cliente, (int?)null);
 
             var html = await Pagina(await EntrarNaEmpresa(transportadora), "/Entrega/Rotas?filtroDataInicio=2031-02-10&filtroDataFim=2031-02-10");
 
@@ -144,7 +144,7 @@ namespace TransportadoraWeb.Tests
         public async Task DetalhesRota_SituacaoPelasEntregas()
         {
             int transportadora = Empresa(Papeis.PJ_TRANSPORTADORA), cliente = Empresa(Papeis.PJ_CLIENTE);
-            var iniciada = Rota(new DateTime(2031, 3, 10), transportadora, cliente, Situacoes.EN_FINALIZADA, Situacoes.EN_EM_ANDAMENTO, null);
+            var iniciada = Rota(new DateTime(2031, 3, 10), transportadora, cliente, Situacoes.EN_FINALIZADA, Situacoes.EN_EM_ANDAMENTO, (int?)null);
             var finalizada = Rota(new DateTime(2031, 3, 10), transportadora, cliente, Situacoes.EN_FINALIZADA, Situacoes.EN_FINALIZADA);
             var admin = await programa.Entrar();
 
@@ -162,7 +162,7 @@ namespace TransportadoraWeb.Tests
         {
             var transportadora = Empresa(Papeis.PJ_TRANSPORTADORA);
             var cliente = Empresa(Papeis.PJ_CLIENTE);
-            var rota = Rota(new DateTime(2031, 4, 10), transportadora, cliente, null);
+            var rota = Rota(new DateTime(2031, 4, 10), transportadora, cliente, (int?)null);
             string cnpj;
             using (var c = programa.Contexto())
                 cnpj = c.Documentos.Single(d => d.IdPessoa == cliente).Codigo;
@@ -193,7 +193,7 @@ namespace TransportadoraWeb.Tests
         {
             int transportadora = Empresa(Papeis.PJ_TRANSPORTADORA), cliente = Empresa(Papeis.PJ_CLIENTE);
             var rota = Rota(new DateTime(2031, 6, 10), transportadora, cliente, Situacoes.EN_EM_ANDAMENTO);
-            Rota(new DateTime(2031, 6, 11), transportadora, cliente, null);
+            Rota(new DateTime(2031, 6, 11), transportadora, cliente, (int?)null);
             var admin = await programa.Entrar();
             const string periodo = "filtroDataInicio=2031-06-10&filtroDataFim=2031-06-10";
 
