@@ -87,7 +87,7 @@ namespace TransportadoraWeb.Controllers
                     UltimaMensagem = ultimasMensagens,
                     MensagensNaoLidas = mensagensNaoLidas,
                     DataAtualizacao = ultimasMensagens != null ? ultimasMensagens.DataCriacao ?? DateTime.Now : conversa.DataInicio ?? DateTime.Now,
-                    Placa = conversa.IdRotaNavigation.IdVeiculoNavigation.Placa
+                    Placa = conversa.IdRotaNavigation?.IdVeiculoNavigation?.Placa
                     }
                 );
 
@@ -189,7 +189,7 @@ namespace TransportadoraWeb.Controllers
                 var rotas = _context.Rota.Include("Entregas.SituacaoEntregas").Where(r => (
                     empresa.IdPessoa == TransportadoraWeb.Constantes.Pessoas.TORRE_CONTROLE || 
                     r.IdPessoaEmpresa == empresa.IdPessoa) && 
-                    r.Entregas.Any(e => e.SituacaoEntregas.Any(se => se.IdSituacao == Situacoes.EN_EM_ANDAMENTO))
+                    r.Entregas.Any(e => e.SituacaoEntregas.Any(se => se.DataFim == null && se.IdSituacao == Situacoes.EN_EM_ANDAMENTO))
                 ).ToList();
                 return Ok(rotas);
             }
@@ -403,7 +403,7 @@ namespace TransportadoraWeb.Controllers
         
 
 
-        public FileResult ObterGravacao(int idMensagem)
+        public IActionResult ObterGravacao(int idMensagem)
         {
             Byte[] bytesArquivo;
             var mensagemConversa = _context.Mensagems.FirstOrDefault(m => m.IdMensagem == idMensagem);
@@ -414,10 +414,10 @@ namespace TransportadoraWeb.Controllers
             } 
             else
             {
-                return null;
+                return NotFound();
             }
             
-            return File(bytesArquivo, "audio/ogg;code=opus");
+            return File(bytesArquivo, "audio/ogg;codecs=opus");
         }
 
         public async Task<IActionResult> GravaConversa(string fileName, int id)
@@ -474,7 +474,7 @@ namespace TransportadoraWeb.Controllers
                         MensagensNaoLidas = mensagensNaoLidas,
                         DataAtualizacao = ultimaMensagem != null ? ultimaMensagem.DataCriacao ?? DateTime.Now : conversa.DataInicio ?? DateTime.Now,
                         UltimaMensagem = ultimaMensagem,
-                        Placa = conversa.IdRotaNavigation.IdVeiculoNavigation.Placa
+                        Placa = conversa.IdRotaNavigation?.IdVeiculoNavigation?.Placa
                     }
                     );
                 }
