@@ -1,6 +1,5 @@
 using System.Net;
 using System.Text.Json;
-using System.Text.RegularExpressions;
 using TransportadoraWeb.Constantes;
 using TransportadoraWeb.Models;
 using TransportadoraWeb.Utils;
