@@ -73,9 +73,9 @@ namespace TransportadoraWeb.Tests
             var entrega = EntregaNaSituacao(Situacoes.EN_DISPONIVEL, Situacoes.EN_EM_ANDAMENTO);
             var clienteA = new Pessoa { Nome = "Cliente A " + sufixo, IdTipoPessoa = Tipos.PESSOA_PJ };
             var clienteB = new Pessoa { Nome = "Cliente B " + sufixo, IdTipoPessoa = Tipos.PESSOA_PJ };
-            entrega.NotaFiscals.Add(new NotaFiscal { Numero = "1", IdPessoaClienteNavigation = clienteA });
-            entrega.NotaFiscals.Add(new NotaFiscal { Numero = "2", IdPessoaClienteNavigation = clienteB });
-            entrega.NotaFiscals.Add(new NotaFiscal { Numero = "3", IdPessoaClienteNavigation = clienteA });
+            entrega.NotaFiscals.Add(new NotaFiscal { Numero = "1", Estabelecimento = "1", IdPessoaClienteNavigation = clienteA });
+            entrega.NotaFiscals.Add(new NotaFiscal { Numero = "2", Estabelecimento = "1", IdPessoaClienteNavigation = clienteB });
+            entrega.NotaFiscals.Add(new NotaFiscal { Numero = "3", Estabelecimento = "1", IdPessoaClienteNavigation = clienteA });
             var rota = NovaRota(empresa, motorista, entrega);
 
             using (var contexto = programa.Contexto())
