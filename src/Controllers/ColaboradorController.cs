@@ -309,6 +309,7 @@ namespace TransportadoraWeb.Controllers
             }
 
             Pessoa pessoa = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
+            Pessoa pessoaAntiga = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
 
             if (ModelState.IsValid)
             {
@@ -380,6 +381,7 @@ namespace TransportadoraWeb.Controllers
 
                     colaborador.Imagem = Funcoes.GetFormFile(pessoa.Imagem);
                     await _context.SaveChangesAsync();
+                    new Logger(_context, usuario.IdUsuario).AdicionaPessoa(pessoaAntiga, pessoa);
                     return RedirectToAction(nameof(Index), "Colaborador", new { id = pessoa.IdPessoa, pessoa = pessoa, idEmpresa = idEmpresa, divPadrao = divPadrao, tdc = (idEmpresa == Constantes.Pessoas.TORRE_CONTROLE), mensagem = MENSAGEM_PARAMETRO(BaseController.TIPO_MSG_SUCESSO, "Colaborador alterado com sucesso.") });
                 }
                 catch (Exception ex)
@@ -417,6 +419,7 @@ namespace TransportadoraWeb.Controllers
                 return Problem("Entity set 'TransportadoraContext.Pessoas'  is null.");
             }
             Pessoa pessoa = _context.Pessoas.Include(p => p.Documentos).Include(c => c.IdUsuarioCriacaoNavigation).FirstOrDefault(p => p.IdPessoa == id);
+            Pessoa pessoaAntiga = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == id);
             string mensagemRetorno = "";
             if (pessoa != null)
             {
@@ -456,6 +459,7 @@ namespace TransportadoraWeb.Controllers
                     }
 
                     await _context.SaveChangesAsync();
+                    new Logger(_context, usuario.IdUsuario).AdicionaPessoa(pessoaAntiga, pessoa);
                     mensagemRetorno = MENSAGEM_PARAMETRO(BaseController.TIPO_MSG_SUCESSO, "Colaborador excluído com sucesso.");
                 }
                 catch (Exception ex)

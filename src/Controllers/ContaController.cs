@@ -233,6 +233,7 @@ namespace TransportadoraWeb.Controllers
             {
                 DateTime dpp = DateTime.Now;
                 Pessoa pessoa = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
+                Pessoa pessoaAntiga = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
                 Usuario usuario = _context.Usuarios.FirstOrDefault(u => u.IdPessoa == colaborador.Id && u.DataExclusao == null);
 
                 pessoa.Nome = colaborador.Nome;
@@ -262,6 +263,7 @@ namespace TransportadoraWeb.Controllers
                                                                               pp.DataExclusao == null);
 
                 await _context.SaveChangesAsync();
+                new Logger(_context, usuarioLogado.IdUsuario).AdicionaPessoa(pessoaAntiga, pessoa);
 
                 // Alterar informações da claim do usuário logado antes de atualizar o usuarioLogado
                 usuarioLogado.IdPessoaNavigation.Nome = pessoa.Nome;
@@ -348,6 +350,7 @@ namespace TransportadoraWeb.Controllers
             Pessoa pessoa = _context.Pessoas.Include(p => p.IdUsuarioCriacaoNavigation)
                                             .Include(p => p.IdUsuarioExclusaoNavigation)
                                             .FirstOrDefault(p => p.IdPessoa == pessoaJuridica.Id);
+            Pessoa pessoaAntiga = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == pessoaJuridica.Id);
 
             Usuario usuarioCriacao = pessoa.IdUsuarioCriacaoNavigation;
             Usuario usuarioExclusao = pessoa.IdUsuarioExclusaoNavigation;
@@ -377,6 +380,7 @@ namespace TransportadoraWeb.Controllers
                     _context.Entry(pessoa).Property(x => x.DataOrigem).IsModified = true;
 
                     await _context.SaveChangesAsync();
+                    new Logger(_context, usuarioLogado.IdUsuario).AdicionaPessoa(pessoaAntiga, pessoa);
 
                     ViewData["EmpresaEditada"] = true;
 

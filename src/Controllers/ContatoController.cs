@@ -128,6 +128,8 @@ namespace TransportadoraWeb.Controllers
             {
                 try
                 {
+                    Usuario? usu = Sessao.Get<Usuario>(HttpContext.Session, Sessao.USUARIO_LOGADO);
+                    Contato? contatoAntigo = _context.Contatos.FirstOrDefault( c => c.IdContato == contato.IdContato );
                     contato.IdUsuarioCriacaoNavigation = null;
 
                     _context.Contatos.Attach( contato );
@@ -137,6 +139,7 @@ namespace TransportadoraWeb.Controllers
                     _context.Entry( contato ).Property( x => x.IdTipoContato ).IsModified = true;
 
                     await _context.SaveChangesAsync();
+                    new Logger( _context, usu.IdUsuario ).AdicionaContato( contatoAntigo, contato );
                     return RedirectToAction( "Index", "Contato", new { idPessoa = contato.IdPessoa, divPadrao, mensagem = MENSAGEM_PARAMETRO( TIPO_MSG_SUCESSO, "Contato alterado com sucesso." ) } );
                 }
                 catch ( DbUpdateConcurrencyException )
@@ -160,6 +163,7 @@ namespace TransportadoraWeb.Controllers
             PESSOA( idPessoa );
 
             string msg = "";
+            Contato? contatoAntigo = _context.Contatos.FirstOrDefault( c => c.IdContato == id );
             var contato = await _context.Contatos.FindAsync( id );
             if ( contato != null )
             {
@@ -176,6 +180,7 @@ namespace TransportadoraWeb.Controllers
                     _context.Entry( contato ).Property( x => x.DataExclusao ).IsModified = true;
 
                     await _context.SaveChangesAsync();
+                    new Logger( _context, usu.IdUsuario ).AdicionaContato( contatoAntigo, contato );
                     msg = MENSAGEM_PARAMETRO( TIPO_MSG_SUCESSO, "Contato excluído com sucesso." );
                 }
                 catch ( Exception )

@@ -127,6 +127,8 @@ namespace TransportadoraWeb.Controllers
             {
                 try
                 {
+                    var usuario = HttpContext.Session.Get<Models.Usuario>(Sessao.USUARIO_LOGADO);
+                    var enderecoAntigo = _context.Enderecos.FirstOrDefault(e => e.IdEndereco == endereco.IdEndereco);
                     endereco.IdUsuarioCriacaoNavigation = null;
                     endereco.Cep = RemoveCaracteres(endereco.Cep);
 
@@ -142,7 +144,8 @@ namespace TransportadoraWeb.Controllers
                     _context.Entry(endereco).Property(x => x.Pais).IsModified = true;
 
                     await _context.SaveChangesAsync();
-                    
+                    new Logger(_context, usuario.IdUsuario).AdicionaEndereco(enderecoAntigo, endereco);
+
                     return RedirectToAction("Index", "Endereco", new { idPessoa, divPadrao, mensagem = MENSAGEM_PARAMETRO(TIPO_MSG_SUCESSO, "Endereço alterado com sucesso.") });
                 }
                 catch (Exception)
@@ -164,6 +167,7 @@ namespace TransportadoraWeb.Controllers
             MENSAGEM(mensagem);
             PESSOA(idPessoa);
 
+            var enderecoAntigo = _context.Enderecos.FirstOrDefault(e => e.IdEndereco == id);
             var endereco = await _context.Enderecos.FindAsync(id);
 
             var mensagemParametro = "";
@@ -183,6 +187,7 @@ namespace TransportadoraWeb.Controllers
                     _context.Entry(endereco).Property(x => x.DataExclusao).IsModified = true;
 
                     await _context.SaveChangesAsync();
+                    new Logger(_context, usuario.IdUsuario).AdicionaEndereco(enderecoAntigo, endereco);
 
                     mensagemParametro = MENSAGEM_PARAMETRO(TIPO_MSG_SUCESSO, "Endereço excluído com sucesso.");
                 }

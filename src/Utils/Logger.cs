@@ -56,17 +56,17 @@ namespace TransportadoraWeb.Utils
         public void Adiciona(Auditoria auditoria)
         {
             _context.Auditoria.Add(auditoria);
-            var result = _context.SaveChangesAsync();
+            _context.SaveChanges();
         }
 
         /// <summary>
-        /// Saves the whole batch in one SaveChangesAsync call, so one diff method produces one save
+        /// Saves the whole batch in one SaveChanges call, so one diff method produces one save
         /// rather than one save per column.
         /// </summary>
         public void AdicionaLista(List<Auditoria> auditorias)
         {
             _context.Auditoria.AddRange(auditorias);
-            var result = _context.SaveChangesAsync();
+            _context.SaveChanges();
         }
 
         /// <summary>
