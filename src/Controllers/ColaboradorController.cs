@@ -210,8 +210,9 @@ namespace TransportadoraWeb.Controllers
                     }
                     if(idEmpresa == Constantes.Pessoas.TORRE_CONTROLE && adminSistema && colaborador.IsAdmin && colaborador.IdPapel == Constantes.Papeis.PF_ADMINISTRADOR)
                     {
-                        PessoaPessoa novoAdmin = new PessoaPessoa { IdPessoaEmpresa = TransportadoraWeb.Constantes.Pessoas.SISTEMA, IdPapel = TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR, IdUsuarioInclusao = usuario.IdUsuario, DataInclusao = dataAtual };
-                        pessoa.PessoaPessoaIdPessoaColaboradorNavigations.Add(novoAdmin);
+                        PessoaPessoa novoAdmin = new PessoaPessoa { IdPessoaColaborador = pessoa.IdPessoa, IdPessoaEmpresa = TransportadoraWeb.Constantes.Pessoas.SISTEMA, IdPapel = TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR, IdUsuarioInclusao = usuario.IdUsuario, DataInclusao = dataAtual };
+                        // A known person was read untracked: its link is added to the context itself.
+                        if (pessoa.IdPessoa == 0) pessoa.PessoaPessoaIdPessoaColaboradorNavigations.Add(novoAdmin); else _context.PessoaPessoas.Add(novoAdmin);
                     }
                     await _context.SaveChangesAsync();
                     return RedirectToAction(nameof(Edit), "Colaborador", new { id = pessoa.IdPessoa, pessoa = pessoa, idEmpresa = idEmpresa, divPadrao = divPadrao, visualizarAdmin = (idEmpresa == Constantes.Pessoas.TORRE_CONTROLE), mensagem = MENSAGEM_PARAMETRO(BaseController.TIPO_MSG_SUCESSO, "Colaborador criado com sucesso.") });

@@ -80,7 +80,7 @@ namespace TransportadoraWeb.Tests
             var vinculo = Assert.Single(Vinculos(pessoa.IdPessoa));
             Assert.Equal((Pessoas.AUTONOMOS, (int?)Papeis.PF_MOTORISTA), (vinculo.IdPessoaEmpresa, vinculo.IdPapel));
             Assert.Null(vinculo.DataExclusao);
-            Assert.Contains(Pontuado(cpf), await cliente.GetStringAsync($"/Colaborador?idEmpresa={Pessoas.AUTONOMOS}"));
+            Assert.Contains(Pontuado(cpf), await cliente.GetStringAsync($"/Colaborador/Index?idEmpresa={Pessoas.AUTONOMOS}"));
         }
 
         [Fact]
@@ -138,12 +138,12 @@ namespace TransportadoraWeb.Tests
             var cliente = await programa.Entrar();
             var (id, cpf) = Colaborador((Pessoas.AUTONOMOS, Papeis.PF_MOTORISTA), (Pessoas.TORRE_CONTROLE, Papeis.PF_OPERADOR));
 
-            await Postar(cliente, $"/Colaborador/Delete/{id}", $"/Colaborador?idEmpresa={Pessoas.AUTONOMOS}", ("idEmpresa", Pessoas.AUTONOMOS));
+            await Postar(cliente, $"/Colaborador/Delete/{id}", $"/Colaborador/Index?idEmpresa={Pessoas.AUTONOMOS}", ("idEmpresa", Pessoas.AUTONOMOS));
             Assert.NotNull(Vinculos(id).Single(v => v.IdPessoaEmpresa == Pessoas.AUTONOMOS).DataExclusao);
             Assert.Null(programa.Contexto().Pessoas.Single(p => p.IdPessoa == id).DataExclusao);
-            Assert.DoesNotContain(Pontuado(cpf), await cliente.GetStringAsync($"/Colaborador?idEmpresa={Pessoas.AUTONOMOS}"));
+            Assert.DoesNotContain(Pontuado(cpf), await cliente.GetStringAsync($"/Colaborador/Index?idEmpresa={Pessoas.AUTONOMOS}"));
 
-            var resposta = await Postar(cliente, $"/Colaborador/Delete/{id}", $"/Colaborador?idEmpresa={Pessoas.TORRE_CONTROLE}", ("idEmpresa", Pessoas.TORRE_CONTROLE));
+            var resposta = await Postar(cliente, $"/Colaborador/Delete/{id}", $"/Colaborador/Index?idEmpresa={Pessoas.TORRE_CONTROLE}", ("idEmpresa", Pessoas.TORRE_CONTROLE));
             Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
             using var contexto = programa.Contexto();
             Assert.All(Vinculos(id), v => Assert.NotNull(v.DataExclusao));
@@ -175,7 +175,7 @@ namespace TransportadoraWeb.Tests
             var resposta = await Postar(cliente, "/Contato/Create", $"/Contato/Create?idPessoa={pessoa}",
                 ("IdPessoa", pessoa), ("IdTipoContato", Tipos.CONTATO_EMAIL), ("Nome", "Pessoal"), ("Contato1", "admin@exemplo.com"));
             Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
-            Assert.Contains("admin@exemplo.com", await cliente.GetStringAsync($"/Contato?idPessoa={pessoa}"));
+            Assert.Contains("admin@exemplo.com", await cliente.GetStringAsync($"/Contato/Index?idPessoa={pessoa}"));
             int id = programa.Contexto().Contatos.Single(c => c.Contato1 == "admin@exemplo.com").IdContato;
 
             resposta = await Postar(cliente, $"/Contato/Edit/{id}", $"/Contato/Edit/{id}?idPessoa={pessoa}",
@@ -185,9 +185,9 @@ namespace TransportadoraWeb.Tests
             Assert.Equal((Tipos.CONTATO_CELULAR, "Celular", "11 99999-0000"), (contato.IdTipoContato.Value, contato.Nome, contato.Contato1));
             Assert.Equal(new[] { "Contato", "Nome", "TipoContato" }, Auditoria("Contato", id));
 
-            await Postar(cliente, $"/Contato/Delete/{id}", $"/Contato?idPessoa={pessoa}", ("idPessoa", pessoa));
+            await Postar(cliente, $"/Contato/Delete/{id}", $"/Contato/Index?idPessoa={pessoa}", ("idPessoa", pessoa));
             Assert.NotNull(programa.Contexto().Contatos.Single(c => c.IdContato == id).DataExclusao);
-            Assert.DoesNotContain("11 99999-0000", await cliente.GetStringAsync($"/Contato?idPessoa={pessoa}"));
+            Assert.DoesNotContain("11 99999-0000", await cliente.GetStringAsync($"/Contato/Index?idPessoa={pessoa}"));
             Assert.Contains("DataExclusao", Auditoria("Contato", id));
         }
 
@@ -200,7 +200,7 @@ namespace TransportadoraWeb.Tests
             var resposta = await Postar(cliente, "/Endereco/Create", $"/Endereco/Create?idPessoa={pessoa}", ("idPessoa", pessoa), ("Cep", "01310-100"),
                 ("Logradouro", "Avenida Paulista"), ("Numero", 1578), ("Bairro", "Bela Vista"), ("Cidade", "São Paulo"), ("Uf", "SP"), ("Pais", "Brasil"));
             Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
-            Assert.Contains("01310-100", await cliente.GetStringAsync($"/Endereco?idPessoa={pessoa}"));
+            Assert.Contains("01310-100", await cliente.GetStringAsync($"/Endereco/Index?idPessoa={pessoa}"));
             var endereco = programa.Contexto().Enderecos.Single(e => e.EnderecoPessoas.Any(p => p.IdPessoa == pessoa));
             Assert.Equal("01310100", endereco.Cep);
             int id = endereco.IdEndereco;
@@ -211,9 +211,9 @@ namespace TransportadoraWeb.Tests
             Assert.Equal(1000, programa.Contexto().Enderecos.Single(e => e.IdEndereco == id).Numero);
             Assert.Equal(new[] { "Complemento", "Numero" }, Auditoria("Endereco", id));
 
-            await Postar(cliente, $"/Endereco/Delete/{id}", $"/Endereco?idPessoa={pessoa}", ("idPessoa", pessoa));
+            await Postar(cliente, $"/Endereco/Delete/{id}", $"/Endereco/Index?idPessoa={pessoa}", ("idPessoa", pessoa));
             Assert.NotNull(programa.Contexto().Enderecos.Single(e => e.IdEndereco == id).DataExclusao);
-            Assert.DoesNotContain("01310-100", await cliente.GetStringAsync($"/Endereco?idPessoa={pessoa}"));
+            Assert.DoesNotContain("01310-100", await cliente.GetStringAsync($"/Endereco/Index?idPessoa={pessoa}"));
         }
 
         [Fact]

@@ -61,11 +61,11 @@ namespace TransportadoraWeb.Tests
 
             var administrador = programa.Cliente();
             Assert.Equal(HttpStatusCode.Redirect, (await Login(administrador, "duplo", "senha", Pessoas.AUTONOMOS.ToString())).StatusCode);
-            Assert.Equal(HttpStatusCode.OK, (await administrador.GetAsync($"/Colaborador?idEmpresa={Pessoas.AUTONOMOS}")).StatusCode);
+            Assert.Equal(HttpStatusCode.OK, (await administrador.GetAsync($"/Colaborador/Index?idEmpresa={Pessoas.AUTONOMOS}")).StatusCode);
 
             var operador = programa.Cliente();
             Assert.Equal(HttpStatusCode.Redirect, (await Login(operador, "duplo", "senha", Pessoas.TORRE_CONTROLE.ToString())).StatusCode);
-            var negado = await operador.GetAsync($"/Colaborador?idEmpresa={Pessoas.TORRE_CONTROLE}");
+            var negado = await operador.GetAsync($"/Colaborador/Index?idEmpresa={Pessoas.TORRE_CONTROLE}");
             Assert.Contains("acesso-negado", negado.Headers.Location.OriginalString);
         }
 
@@ -140,11 +140,11 @@ namespace TransportadoraWeb.Tests
         public async Task Logout_EncerraASessao()
         {
             var cliente = await programa.Entrar();
-            Assert.Equal(HttpStatusCode.OK, (await cliente.GetAsync($"/Colaborador?idEmpresa={Pessoas.SISTEMA}")).StatusCode);
+            Assert.Equal(HttpStatusCode.OK, (await cliente.GetAsync($"/Colaborador/Index?idEmpresa={Pessoas.SISTEMA}")).StatusCode);
 
-            Assert.Contains("action=\"/Conta/Login\"", await cliente.GetStringAsync("/Conta/Logout"));
+            Assert.Contains("name=\"Usuario\"", await cliente.GetStringAsync("/Conta/Logout"));
 
-            var resposta = await cliente.GetAsync($"/Colaborador?idEmpresa={Pessoas.SISTEMA}");
+            var resposta = await cliente.GetAsync($"/Colaborador/Index?idEmpresa={Pessoas.SISTEMA}");
             Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
             Assert.Contains("/Conta/Login", resposta.Headers.Location.OriginalString);
         }
