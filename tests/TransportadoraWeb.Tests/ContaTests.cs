@@ -142,7 +142,7 @@ namespace TransportadoraWeb.Tests
             var cliente = await programa.Entrar();
             Assert.Equal(HttpStatusCode.OK, (await cliente.GetAsync($"/Colaborador/Index?idEmpresa={Pessoas.SISTEMA}")).StatusCode);
 
-            Assert.Contains("name=\"Usuario\"", await cliente.GetStringAsync("/Conta/Logout"));
+            Assert.Contains("action=\"/Conta/Login\"", await cliente.GetStringAsync("/Conta/Logout"));
 
             var resposta = await cliente.GetAsync($"/Colaborador/Index?idEmpresa={Pessoas.SISTEMA}");
             Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
