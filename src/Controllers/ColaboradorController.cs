@@ -210,8 +210,9 @@ namespace TransportadoraWeb.Controllers
                     }
                     if(idEmpresa == Constantes.Pessoas.TORRE_CONTROLE && adminSistema && colaborador.IsAdmin && colaborador.IdPapel == Constantes.Papeis.PF_ADMINISTRADOR)
                     {
-                        PessoaPessoa novoAdmin = new PessoaPessoa { IdPessoaEmpresa = TransportadoraWeb.Constantes.Pessoas.SISTEMA, IdPapel = TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR, IdUsuarioInclusao = usuario.IdUsuario, DataInclusao = dataAtual };
-                        pessoa.PessoaPessoaIdPessoaColaboradorNavigations.Add(novoAdmin);
+                        PessoaPessoa novoAdmin = new PessoaPessoa { IdPessoaColaborador = pessoa.IdPessoa, IdPessoaEmpresa = TransportadoraWeb.Constantes.Pessoas.SISTEMA, IdPapel = TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR, IdUsuarioInclusao = usuario.IdUsuario, DataInclusao = dataAtual };
+                        // A known person was read untracked: its link is added to the context itself.
+                        if (pessoa.IdPessoa == 0) pessoa.PessoaPessoaIdPessoaColaboradorNavigations.Add(novoAdmin); else _context.PessoaPessoas.Add(novoAdmin);
                     }
                     await _context.SaveChangesAsync();
                     return RedirectToAction(nameof(Edit), "Colaborador", new { id = pessoa.IdPessoa, pessoa = pessoa, idEmpresa = idEmpresa, divPadrao = divPadrao, visualizarAdmin = (idEmpresa == Constantes.Pessoas.TORRE_CONTROLE), mensagem = MENSAGEM_PARAMETRO(BaseController.TIPO_MSG_SUCESSO, "Colaborador criado com sucesso.") });
@@ -309,6 +310,7 @@ namespace TransportadoraWeb.Controllers
             }
 
             Pessoa pessoa = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
+            Pessoa pessoaAntiga = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
 
             if (ModelState.IsValid)
             {
@@ -380,6 +382,7 @@ namespace TransportadoraWeb.Controllers
 
                     colaborador.Imagem = Funcoes.GetFormFile(pessoa.Imagem);
                     await _context.SaveChangesAsync();
+                    new Logger(_context, usuario.IdUsuario).AdicionaPessoa(pessoaAntiga, pessoa);
                     return RedirectToAction(nameof(Index), "Colaborador", new { id = pessoa.IdPessoa, pessoa = pessoa, idEmpresa = idEmpresa, divPadrao = divPadrao, tdc = (idEmpresa == Constantes.Pessoas.TORRE_CONTROLE), mensagem = MENSAGEM_PARAMETRO(BaseController.TIPO_MSG_SUCESSO, "Colaborador alterado com sucesso.") });
                 }
                 catch (Exception ex)
@@ -417,6 +420,7 @@ namespace TransportadoraWeb.Controllers
                 return Problem("Entity set 'TransportadoraContext.Pessoas'  is null.");
             }
             Pessoa pessoa = _context.Pessoas.Include(p => p.Documentos).Include(c => c.IdUsuarioCriacaoNavigation).FirstOrDefault(p => p.IdPessoa == id);
+            Pessoa pessoaAntiga = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == id);
             string mensagemRetorno = "";
             if (pessoa != null)
             {
@@ -456,6 +460,7 @@ namespace TransportadoraWeb.Controllers
                     }
 
                     await _context.SaveChangesAsync();
+                    new Logger(_context, usuario.IdUsuario).AdicionaPessoa(pessoaAntiga, pessoa);
                     mensagemRetorno = MENSAGEM_PARAMETRO(BaseController.TIPO_MSG_SUCESSO, "Colaborador excluído com sucesso.");
                 }
                 catch (Exception ex)
