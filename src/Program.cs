@@ -51,7 +51,8 @@ app.UseAuthentication();
 app.UseAuthorization();
 
 app.MapControllerRoute("areas", "{area:exists}/{controller=Home}/{action=Index}/{id?}");
-app.MapControllerRoute("default", "{controller=Conta}/{action=Login}/{id?}");
+app.MapAreaControllerRoute("inicio", "Administrativo", "", new { controller = "Home", action = "Index" });
+app.MapControllerRoute("default", "{controller=Home}/{action=Index}/{id?}");
 
 app.Run();
 
