@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
+using TransportadoraWeb.Constantes;
 using TransportadoraWeb.Models;
 using TransportadoraWeb.Utils;
 
@@ -82,7 +83,7 @@ namespace TransportadoraWeb.Controllers
         [NonAction]
         public bool ADMIN_SIS()
         {
-            return PERFIS_USUARIO()?.Contains("ADM_SIS") == true;
+            return PERFIS_USUARIO()?.Contains(Perfis.ADM_SIS) == true;
         }
 
         [NonAction]
