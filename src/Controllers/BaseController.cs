@@ -1,4 +1,6 @@
+using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Filters;
 using TransportadoraWeb.Constantes;
 using TransportadoraWeb.Models;
 using TransportadoraWeb.Utils;
@@ -13,6 +15,21 @@ namespace TransportadoraWeb.Controllers
     {
         public const string TIPO_MSG_SUCESSO = "sucesso";
         public const string TIPO_MSG_ERRO = "erro";
+
+        /// <summary>
+        /// A sign-in cookie that outlived its session (idle timeout, restart) is signed out and sent
+        /// to the login page with the expired-session message.
+        /// </summary>
+        public override async Task OnActionExecutionAsync(ActionExecutingContext context, ActionExecutionDelegate next)
+        {
+            if (User.Identity?.IsAuthenticated == true && USUARIO_LOGADO() == null)
+            {
+                await HttpContext.SignOutAsync();
+                context.Result = RedirectToAction("Login", "Conta", new { area = "", sessaoExpirada = true });
+                return;
+            }
+            await next();
+        }
 
         [NonAction]
         public void DIV(string divPadrao)

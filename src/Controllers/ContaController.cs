@@ -14,7 +14,7 @@ using TransportadoraWeb.Utils;
 
 namespace TransportadoraWeb.Controllers
 {
-
+    [Authorize]
     public class ContaController : BaseController
     {
         private readonly TransportadoraContext _context;
@@ -26,8 +26,9 @@ namespace TransportadoraWeb.Controllers
         #region Login e logout
         [AllowAnonymous]
         [HttpGet]
-        public IActionResult Login()
+        public IActionResult Login(bool? sessaoExpirada)
         {
+            ViewData["SessaoExpirada"] = sessaoExpirada;
             return View();
         }
 
@@ -39,6 +40,11 @@ namespace TransportadoraWeb.Controllers
             int idEmpresa = int.Parse(string.IsNullOrEmpty(login.Empresa) ? "0" : login.Empresa);
 
             ViewData["SessaoExpirada"] = sessaoExpirada;
+
+            if (!ModelState.IsValid)
+            {
+                return View(login);
+            }
 
             Usuario usuario = _context.Usuarios.Include(x => x.IdPessoaNavigation)
                                                .Include(x => x.IdPessoaNavigation.PessoaPessoaIdPessoaColaboradorNavigations)

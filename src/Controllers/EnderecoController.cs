@@ -67,7 +67,7 @@ namespace TransportadoraWeb.Controllers
 
                     //Endereco
                     endereco.Cep = RemoveCaracteres(endereco.Cep);
-                    endereco.EnderecoPessoas = new HashSet<EnderecoPessoa> { new EnderecoPessoa() { IdPessoa = idPessoa ?? 0 } };
+                    endereco.EnderecoPessoas = new HashSet<EnderecoPessoa> { new EnderecoPessoa() { IdPessoa = idPessoa ?? 0, DataInclusao = DateTime.Now, IdUsuarioInclusao = usuario.IdUsuario } };
                     endereco.IdUsuarioCriacao = usuario.IdUsuario;
                     endereco.DataCriacao = DateTime.Now;
                     _context.Add(endereco);
@@ -167,7 +167,6 @@ namespace TransportadoraWeb.Controllers
             MENSAGEM(mensagem);
             PESSOA(idPessoa);
 
-            var enderecoAntigo = _context.Enderecos.FirstOrDefault(e => e.IdEndereco == id);
             var endereco = await _context.Enderecos.FindAsync(id);
 
             var mensagemParametro = "";
@@ -187,7 +186,6 @@ namespace TransportadoraWeb.Controllers
                     _context.Entry(endereco).Property(x => x.DataExclusao).IsModified = true;
 
                     await _context.SaveChangesAsync();
-                    new Logger(_context, usuario.IdUsuario).AdicionaEndereco(enderecoAntigo, endereco);
 
                     mensagemParametro = MENSAGEM_PARAMETRO(TIPO_MSG_SUCESSO, "Endereço excluído com sucesso.");
                 }

@@ -32,9 +32,10 @@ namespace TransportadoraWeb.Controllers
             int filtroCliente = 0;
             int filtroTransportadora= 0;
             var usuario = EMPRESA_USUARIO();
+            ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
 
-
-            if (filtroCodigoEmpresa == null)
+            // Só os administradores escolhem a empresa; os demais ficam na sua.
+            if (filtroCodigoEmpresa == null || !(bool)ViewData["Admin"])
             {
                 var pessoa = EMPRESA_USUARIO();
                 if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE))
@@ -52,7 +53,9 @@ namespace TransportadoraWeb.Controllers
             }
             else
             {
-                usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroCodigoEmpresa);
+                usuario = await _context.Pessoas.Include(e => e.PapelPessoas).FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroCodigoEmpresa);
+                filtroCliente = usuario?.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA) == true ? 0 : filtroCodigoEmpresa.Value;
+                filtroTransportadora = filtroCliente == 0 ? filtroCodigoEmpresa.Value : 0;
             }
 
             EMPRESA(usuario);
@@ -65,13 +68,15 @@ namespace TransportadoraWeb.Controllers
                               .Include("SituacaoNotaFiscals.IdSituacaoNavigation")
                               .Include(nf => nf.Items)
                               .Where(nf =>
+                                nf.IdEntregaNavigation.IdRotaNavigation.DataPrevista >= dataInicio &&
+                                nf.IdEntregaNavigation.IdRotaNavigation.DataPrevista < dataFimFiltro.AddDays(1) &&
                                 (filtroCliente == 0 || nf.IdPessoaCliente == filtroCliente) && 
                                 (filtroTransportadora == 0 || nf.IdPessoaTransportadora== filtroTransportadora))
                                 .ToListAsync();
 
             ViewData["FiltroCodigoEmpresa"] = filtroCodigoEmpresa;
-            ViewData["FiltroDataInicio"] = filtroDataInicio;
-            ViewData["FiltroDataFim"] = filtroDataFim;
+            ViewData["FiltroDataInicio"] = dataInicio;
+            ViewData["FiltroDataFim"] = dataFimFiltro;
 
             return VIEW(entregas);
         }
@@ -86,8 +91,9 @@ namespace TransportadoraWeb.Controllers
             var notasFiscais = new List<NotaFiscal>();
             int? filtroCliente = null;
             var usuario = EMPRESA_USUARIO();
+            ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
 
-            if (filtroEmpresa == null)
+            if (filtroEmpresa == null || !(bool)ViewData["Admin"])
             {
                 var pessoa = EMPRESA_USUARIO();
                 if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE))
@@ -100,6 +106,7 @@ namespace TransportadoraWeb.Controllers
             else
             {
                 usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                filtroCliente = filtroEmpresa;
             }
 
             EMPRESA(usuario);
@@ -143,7 +150,6 @@ namespace TransportadoraWeb.Controllers
                 }
             }
 
-            ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
             ViewData["FiltroCodigoEmpresa"] = filtroEmpresa;
             ViewData["FiltroDataInicio"] = dataInicio;
             ViewData["FiltroDataFim"] = dataFim;
@@ -161,8 +167,9 @@ namespace TransportadoraWeb.Controllers
             var rotas = new List<Rotum>();
             int? filtroTransportadora = null;
             var usuario = EMPRESA_USUARIO();
+            ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
 
-            if (filtroEmpresa == null)
+            if (filtroEmpresa == null || !(bool)ViewData["Admin"])
             {
                 var pessoa = EMPRESA_USUARIO();
                 if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA))
@@ -175,6 +182,7 @@ namespace TransportadoraWeb.Controllers
             else
             {
                 usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                filtroTransportadora = filtroEmpresa;
             }
 
             EMPRESA(usuario);
@@ -195,7 +203,6 @@ namespace TransportadoraWeb.Controllers
                                   .ToListAsync();
 
 
-            ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
             ViewData["FiltroCodigoEmpresa"] = filtroEmpresa;
             ViewData["FiltroDataInicio"] = dataInicio;
             ViewData["FiltroDataFim"] = dataFim;
@@ -434,7 +441,7 @@ namespace TransportadoraWeb.Controllers
                 int? filtroCliente = null;
                 var usuario = EMPRESA_USUARIO();
 
-                if (filtroEmpresa == null)
+                if (filtroEmpresa == null || !(OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS()))
                 {
                     var pessoa = EMPRESA_USUARIO();
                     if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE))
@@ -447,6 +454,7 @@ namespace TransportadoraWeb.Controllers
                 else
                 {
                     usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                    filtroCliente = filtroEmpresa;
                 }
 
                 EMPRESA(usuario);
@@ -498,7 +506,7 @@ namespace TransportadoraWeb.Controllers
                 }
                 else
                 {
-                    if (filtroEmpresa == null)
+                    if (filtroEmpresa == null || !(OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS()))
                     {
                         var pessoaTransportadora = EMPRESA_USUARIO();
                         if (pessoaTransportadora.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA))
@@ -511,6 +519,7 @@ namespace TransportadoraWeb.Controllers
                     else
                     {
                         usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                        filtroTransportadora = filtroEmpresa;
                     }
 
                     dataFimFiltro = dataFimFiltro.AddDays(1);

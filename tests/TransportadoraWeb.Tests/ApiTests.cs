@@ -181,6 +181,35 @@ public class ApiTests : IClassFixture<Programa<ApiTests>>
         Abertas(entrega, nf, EN_FINALIZADA, NF_ENTREGA_COMPLETA);
     }
 
+    [Fact]
+    public async Task Sincronizacao_DuasMudancasDaMesmaEntregaENotaNoLote()
+    {
+        var (usuario, _, entrega, nf) = Motorista();
+        // Offline: started at 10:00 and finished at 10:30, in the whole seconds the app sends.
+        var hora = DateTime.Today.AddHours(10);
+        var lote = new
+        {
+            ListaSituacoesEntrega = new[] { (EN_EM_ANDAMENTO, 0), (EN_FINALIZADA, 30) }.Select(s => new { usuario.IdUsuario, entrega.IdEntrega, IdSituacao = s.Item1, DataDispositivo = hora.AddMinutes(s.Item2) }),
+            ListaSituacoesNotaFiscal = new[] { (NF_REENTREGA, 0), (NF_ENTREGA_COMPLETA, 30) }.Select(s => new { usuario.IdUsuario, nf.IdNotaFiscal, IdSituacao = s.Item1, DataDispositivo = hora.AddMinutes(s.Item2) })
+        };
+
+        Assert.True(await Aceito("Entregas/Sincronizacao", lote, await Token(usuario)));
+        Abertas(entrega, nf, EN_FINALIZADA, NF_ENTREGA_COMPLETA);
+        using var ctx = programa.Contexto();
+        Assert.Equal(2, ctx.SituacaoEntregas.Count(s => s.IdEntrega == entrega.IdEntrega));
+    }
+
+    [Fact]
+    public async Task Sincronizacao_SoAListaDeNotasFiscais()
+    {
+        var (usuario, _, _, nf) = Motorista();
+        var lote = new { ListaSituacoesNotaFiscal = new[] { new { usuario.IdUsuario, nf.IdNotaFiscal, IdSituacao = NF_REENTREGA, DataDispositivo = DateTime.Now } } };
+
+        Assert.True(await Aceito("Entregas/Sincronizacao", lote, await Token(usuario)));
+        using var ctx = programa.Contexto();
+        Assert.Equal(NF_REENTREGA, ctx.SituacaoNotaFiscals.Single(s => s.IdNotaFiscal == nf.IdNotaFiscal).IdSituacao);
+    }
+
     private static object Mensagem(int idUsuario, Rotum rota, int tipo = Tipos.MENSAGENS_TEXTO, string conteudo = "") => new
     {
         IdUsuarioRemetente = idUsuario, IdPessoaPrimeiroParticipante = rota.IdPessoaMotorista,

@@ -204,6 +204,9 @@ namespace TransportadoraWeb.Tests
             var endereco = programa.Contexto().Enderecos.Single(e => e.EnderecoPessoas.Any(p => p.IdPessoa == pessoa));
             Assert.Equal("01310100", endereco.Cep);
             int id = endereco.IdEndereco;
+            var vinculo = programa.Contexto().Set<EnderecoPessoa>().Single(p => p.IdEndereco == id);
+            Assert.InRange(vinculo.DataInclusao, DateTime.Now.AddMinutes(-1), DateTime.Now);
+            Assert.Equal(programa.Contexto().Usuarios.Single(u => u.Login == "admin").IdUsuario, vinculo.IdUsuarioInclusao);
 
             resposta = await Postar(cliente, $"/Endereco/Edit/{id}", $"/Endereco/Edit/{id}?idPessoa={pessoa}", ("IdEndereco", id), ("idPessoa", pessoa), ("Cep", "01310100"),
                 ("Logradouro", "Avenida Paulista"), ("Numero", 1000), ("Complemento", "Sala 1"), ("Bairro", "Bela Vista"), ("Cidade", "São Paulo"), ("Uf", "SP"), ("Pais", "Brasil"));

@@ -148,5 +148,36 @@ namespace TransportadoraWeb.Tests
             Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
             Assert.Contains("/Conta/Login", resposta.Headers.Location.OriginalString);
         }
+
+        [Fact]
+        public async Task ContaSemLogin_VaiParaOLogin()
+        {
+            var resposta = await programa.Cliente().GetAsync("/Conta/MeuPerfil");
+            Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
+            Assert.Contains("/Conta/Login", resposta.Headers.Location.OriginalString);
+        }
+
+        [Fact]
+        public async Task Login_CampoVazioVoltaComAMensagem()
+        {
+            var resposta = await Login(programa.Cliente(), "", "admin");
+            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
+            Assert.Contains("The Usuário:  field is required.", await Html(resposta));
+        }
+
+        [Fact]
+        public async Task SessaoPerdidaComCookieValido_SaiEMostraQueASessaoExpirou()
+        {
+            // Só o cookie de login, sem o da sessão (como depois do tempo ocioso ou de um reinício).
+            var cliente = programa.CreateClient(new() { AllowAutoRedirect = false, HandleCookies = false });
+            var login = await Login(cliente, "admin", "admin");
+            string cookie = login.Headers.GetValues("Set-Cookie").First(c => c.StartsWith(".AspNetCore.Cookies=")).Split(';')[0];
+            cliente.DefaultRequestHeaders.Add("Cookie", cookie);
+
+            var resposta = await cliente.GetAsync("/Conta/MeuPerfil");
+            Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
+            Assert.Contains(".AspNetCore.Cookies=;", string.Join("\n", resposta.Headers.GetValues("Set-Cookie")));
+            Assert.Contains("Sua sessão expirou", await Html(await programa.Cliente().GetAsync(resposta.Headers.Location)));
+        }
     }
 }

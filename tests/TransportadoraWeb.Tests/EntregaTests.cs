@@ -113,14 +113,20 @@ namespace TransportadoraWeb.Tests
             Assert.Contains(Nota(doB), admin);
             Assert.DoesNotContain(Nota(foraDoPeriodo), admin);
             Assert.Contains("class=\"situacao aguardando-entrega\">Aguardando Entrega<", admin);
+            var doCodigo = await Pagina(await programa.Entrar(), $"/Entrega/NotasFiscais?filtroEmpresa={clienteB}&" + periodo);
+            Assert.Contains(Nota(doB), doCodigo);
+            Assert.DoesNotContain(Nota(doA), doCodigo);
 
+            // O cliente que digita o código de outra empresa continua vendo só as suas.
             var cliente = await EntrarNaEmpresa(clienteA);
-            var doCliente = await Pagina(cliente, "/Entrega/NotasFiscais?" + periodo);
+            var doCliente = await Pagina(cliente, $"/Entrega/NotasFiscais?filtroEmpresa={clienteB}&" + periodo);
             Assert.Contains(Nota(doA), doCliente);
             Assert.DoesNotContain(Nota(doB), doCliente);
+            Assert.DoesNotContain("Empresa (código)", doCliente);
 
-            var entregas = await Pagina(cliente, "/Entrega/Entregas");
-            Assert.Contains(Nota(foraDoPeriodo), entregas);
+            var entregas = await Pagina(cliente, $"/Entrega/Entregas?filtroCodigoEmpresa={clienteB}&" + periodo);
+            Assert.Contains(Nota(doA), entregas);
+            Assert.DoesNotContain(Nota(foraDoPeriodo), entregas);
             Assert.DoesNotContain(Nota(doB), entregas);
         }
 
@@ -138,6 +144,10 @@ namespace TransportadoraWeb.Tests
             Assert.Contains($"/Entrega/DetalhesRota/{propria.IdRota}\"", html);
             Assert.DoesNotContain(deOutra.Codigo + "<", html);
             Assert.DoesNotContain(foraDoPeriodo.Codigo + "<", html);
+
+            html = await Pagina(await programa.Entrar(), $"/Entrega/Rotas?filtroEmpresa={outra}&filtroDataInicio=2031-02-10&filtroDataFim=2031-02-10");
+            Assert.Contains(deOutra.Codigo + "<", html);
+            Assert.DoesNotContain(propria.Codigo + "<", html);
         }
 
         [Fact]

@@ -83,14 +83,12 @@ namespace TransportadoraWeb.APIs.Entregas
                 if (usuario == null || entrega == null)
                     return BadRequest(new EntregaResponse(false) { Mensagem = "Usuario ou entrega nao encontrados!" });
 
-                var listaSituacaoEntrega = _context.SituacaoEntregas.Where(x => x.IdEntrega == entrega.IdEntrega && x.DataFim == null).ToList();
+                var listaSituacaoEntrega = _context.SituacaoEntregas.AsTracking().Where(x => x.IdEntrega == entrega.IdEntrega && x.DataFim == null).ToList();
                 if (listaSituacaoEntrega.Count > 0)
                 {
                     foreach (var situacaoEntrega in listaSituacaoEntrega)
                     {
                         situacaoEntrega.DataFim = DateTime.Now;
-                        _context.SituacaoEntregas.Attach(situacaoEntrega);
-                        _context.Entry(situacaoEntrega).Property(x => x.DataFim).IsModified = true;
                         await _context.SaveChangesAsync();
                     }
                 }
@@ -128,14 +126,9 @@ namespace TransportadoraWeb.APIs.Entregas
                 if (usuario == null || notaFiscal == null)
                     return BadRequest(new NFResponse(false) { Mensagem = "Usuario ou nota fiscal nao encontrados!" });
 
-                var listaSituacaoNotaFiscal = _context.SituacaoNotaFiscals.Where(x => x.IdNotaFiscal == notaFiscal.IdNotaFiscal && x.DataFim == null).ToList();
+                var listaSituacaoNotaFiscal = _context.SituacaoNotaFiscals.AsTracking().Where(x => x.IdNotaFiscal == notaFiscal.IdNotaFiscal && x.DataFim == null).ToList();
                 if (listaSituacaoNotaFiscal.Count > 0)
-                    listaSituacaoNotaFiscal.ForEach(x =>
-                    {
-                        x.DataFim = DateTime.Now;
-                        _context.SituacaoNotaFiscals.Attach(x);
-                        _context.Entry(x).Property(y => y.DataFim).IsModified = true;
-                    });
+                    listaSituacaoNotaFiscal.ForEach(x => x.DataFim = DateTime.Now);
 
                 SituacaoNotaFiscal situacaoEntregaSalvar = new()
                 {
@@ -168,27 +161,22 @@ namespace TransportadoraWeb.APIs.Entregas
                     return BadRequest(new ListaSituacaoResponse(false) { Mensagem = "Falha nos dados de request!" });
 
                 Usuario usuario = null;
-                if (request.ListaSituacoesEntrega.Count > 0)
+                if (request.ListaSituacoesEntrega?.Count > 0)
                     usuario = await _context.Usuarios.SingleOrDefaultAsync(x => x.IdUsuario == request.ListaSituacoesEntrega.First().IdUsuario);
-                else if (request.ListaSituacoesNotaFiscal.Count > 0)
+                else if (request.ListaSituacoesNotaFiscal?.Count > 0)
                     usuario = await _context.Usuarios.SingleOrDefaultAsync(x => x.IdUsuario == request.ListaSituacoesNotaFiscal.First().IdUsuario);
 
                 if (usuario == null)
                     return BadRequest(new ListaSituacaoResponse(false) { Mensagem = "Usuario nao encontrados!" });
 
-                foreach (var entregaRequest in request.ListaSituacoesEntrega)
+                foreach (var entregaRequest in request.ListaSituacoesEntrega ?? new())
                 {
                     var entrega = await _context.Entregas.SingleOrDefaultAsync(x => x.IdEntrega == entregaRequest.IdEntrega);
                     if (entrega != null)
                     {
-                        var listaSituacaoEntrega = _context.SituacaoEntregas.Where(x => x.IdEntrega == entrega.IdEntrega && x.DataFim == null).ToList();
+                        var listaSituacaoEntrega = _context.SituacaoEntregas.AsTracking().Where(x => x.IdEntrega == entrega.IdEntrega && x.DataFim == null).ToList();
                         if (listaSituacaoEntrega.Count > 0)
-                            listaSituacaoEntrega.ForEach(x =>
-                            {
-                                x.DataFim = DateTime.Now;
-                                _context.SituacaoEntregas.Attach(x);
-                                _context.Entry(x).Property(y => y.DataFim).IsModified = true;
-                            });
+                            listaSituacaoEntrega.ForEach(x => x.DataFim = DateTime.Now);
 
                         SituacaoEntrega situacaoEntregaSalvar = new()
                         {
@@ -203,19 +191,14 @@ namespace TransportadoraWeb.APIs.Entregas
                     }
                 }
 
-                foreach (var nfRequest in request.ListaSituacoesNotaFiscal)
+                foreach (var nfRequest in request.ListaSituacoesNotaFiscal ?? new())
                 {
                     var notaFiscal = await _context.NotaFiscals.SingleOrDefaultAsync(x => x.IdNotaFiscal == nfRequest.IdNotaFiscal);
                     if (notaFiscal != null)
                     {
-                        var listaSituacaoNotaFiscal = _context.SituacaoNotaFiscals.Where(x => x.IdNotaFiscal == notaFiscal.IdNotaFiscal && x.DataFim == null).ToList();
+                        var listaSituacaoNotaFiscal = _context.SituacaoNotaFiscals.AsTracking().Where(x => x.IdNotaFiscal == notaFiscal.IdNotaFiscal && x.DataFim == null).ToList();
                         if (listaSituacaoNotaFiscal.Count > 0)
-                            listaSituacaoNotaFiscal.ForEach(x =>
-                            {
-                                x.DataFim = DateTime.Now;
-                                _context.SituacaoNotaFiscals.Attach(x);
-                                _context.Entry(x).Property(y => y.DataFim).IsModified = true;
-                            });
+                            listaSituacaoNotaFiscal.ForEach(x => x.DataFim = DateTime.Now);
 
                         SituacaoNotaFiscal situacaoEntregaSalvar = new()
                         {
