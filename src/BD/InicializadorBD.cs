@@ -323,7 +323,7 @@ namespace TransportadoraWeb.BD
             // A new person row is created with a database-generated id, and its data and links are
             // carried over. Company links, roles and addresses are copied as new rows, so the old
             // rows stay. Documents and contacts are repointed in place. Any exception rolls back
-            // everything since BeginTransaction and is not rethrown.
+            // everything since BeginTransaction and is then rethrown.
             using (var transaction = _context.Database.BeginTransaction())
             {
                 try
@@ -421,6 +421,7 @@ namespace TransportadoraWeb.BD
                 catch(Exception)
                 {
                     transaction.Rollback();   
+                    throw;
                 }
 
             }
