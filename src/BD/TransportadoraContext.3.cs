@@ -239,6 +239,8 @@ namespace TransportadoraWeb.BD
             {
                 entity.ToTable("CONVERSAPESSOA");
 
+                entity.HasKey(e => new { e.ConversaId, e.PessoaId, e.PapelId });
+
                 entity.Property(e => e.ConversaId).HasColumnName("CONVERSAID")
                     .HasColumnType("int(11)");
 
@@ -360,6 +362,8 @@ namespace TransportadoraWeb.BD
             modelBuilder.Entity<EnderecoNotaFiscal>(entity =>
             {
                 entity.ToTable("ENDERECONOTAFISCAL");
+
+                entity.HasKey(e => new { e.IdNotaFiscal, e.IdEndereco });
 
                 entity.Property(e => e.IdNotaFiscal).HasColumnName("IDNOTAFISCAL")
                     .HasColumnType("int(11)");
