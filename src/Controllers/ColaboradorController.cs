@@ -373,7 +373,7 @@ namespace TransportadoraWeb.Controllers
                                 _context.Entry(pp).Property(x => x.IdUsuarioExclusao).IsModified = true;
                             }
                         }
-                        if (colaborador.IsAdmin && colaborador.IdPapel == Constantes.Papeis.PF_ADMINISTRADOR)
+                        if (colaborador.IsAdmin && colaborador.IdPapel == Constantes.Papeis.PF_ADMINISTRADOR && !_context.PessoaPessoas.Any(pp => pp.IdPessoaEmpresa == TransportadoraWeb.Constantes.Pessoas.SISTEMA && pp.IdPessoaColaborador == colaborador.Id && pp.IdPapel == TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR && pp.DataExclusao == null))
                         {
                             PessoaPessoa novoAdmin = new PessoaPessoa { IdPessoaColaborador = colaborador.Id, IdPessoaEmpresa = TransportadoraWeb.Constantes.Pessoas.SISTEMA, IdPapel = TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR, IdUsuarioInclusao = usuario.IdUsuario, DataInclusao = dataAtual };
                             _context.PessoaPessoas.Add(novoAdmin);

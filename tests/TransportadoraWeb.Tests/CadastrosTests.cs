@@ -133,6 +133,19 @@ namespace TransportadoraWeb.Tests
         }
 
         [Fact]
+        public async Task Colaborador_EditarAdminDaTorreQueSegueAdmin_MantemUmSoVinculoDeAdminDoSistema()
+        {
+            var cliente = await programa.Entrar();
+            var (id, _) = Colaborador((Pessoas.TORRE_CONTROLE, Papeis.PF_ADMINISTRADOR), (Pessoas.SISTEMA, Papeis.PF_ADMINISTRADOR));
+
+            var resposta = await Postar(cliente, $"/Colaborador/Edit/{id}", $"/Colaborador/Edit/{id}?idEmpresa={Pessoas.TORRE_CONTROLE}",
+                ("Id", id), ("idEmpresa", Pessoas.TORRE_CONTROLE), ("Nome", "Depois"), ("IdPapel", Papeis.PF_ADMINISTRADOR), ("IsAdmin", true));
+
+            Assert.Equal(HttpStatusCode.Redirect, resposta.StatusCode);
+            Assert.Single(Vinculos(id), v => v.IdPessoaEmpresa == Pessoas.SISTEMA && v.DataExclusao == null);
+        }
+
+        [Fact]
         public async Task Colaborador_Excluir_FechaOVinculoEExcluiAPessoaQuandoNenhumaEmpresaATem()
         {
             var cliente = await programa.Entrar();
