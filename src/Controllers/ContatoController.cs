@@ -109,6 +109,7 @@ namespace TransportadoraWeb.Controllers
         // POST: Contato/Edit/5
         [HttpPost]
         [ValidateAntiForgeryToken]
+        [Authorize( Roles = "ADM_SIS,ADM_TDC,ADM_TRA,ADM_CLI" )]
         public async Task<IActionResult> Edit( int id, Contato contato, int? idPessoa, string? divPadrao, string? mensagem )
         {
             DIV( divPadrao );
@@ -156,6 +157,7 @@ namespace TransportadoraWeb.Controllers
         // POST: Contato/Delete/5
         [HttpPost, ActionName( "Delete" )]
         [ValidateAntiForgeryToken]
+        [Authorize( Roles = "ADM_SIS,ADM_TDC,ADM_TRA,ADM_CLI" )]
         public async Task<IActionResult> DeleteConfirmed( int id, int? idPessoa, string? divPadrao, string? mensagem )
         {
             DIV( divPadrao );
