@@ -21,6 +21,11 @@ namespace TransportadoraWeb.Controllers
 
         }
 
+        private bool ParticipaConversa(int? idConversa, int? idPessoaUsuario, int? idPessoaEmpresa)
+        {
+            return _context.ConversaPessoas.Any(cp => cp.IdConversa == idConversa && (cp.IdPessoa == idPessoaUsuario || cp.IdPessoa == idPessoaEmpresa));
+        }
+
         public IActionResult Index(string divPadrao, string mensagem, int? idConversaSelecionada)
         {
             this.DIV(divPadrao);
@@ -77,7 +82,7 @@ namespace TransportadoraWeb.Controllers
                     .Where(m => m.IdConversa == conversa.IdConversa && m.IdUsuarioCriacao != usuarioLogado.IdUsuario && !m.MensagemUsuarios.Any(mu => mu.IdUsuario == usuarioLogado.IdUsuario && mu.LidaEm != null)).Select(m => m.IdMensagem).Count();
 
 
-                var destinatario = conversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa).IdPessoaNavigation;
+                var destinatario = conversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa)?.IdPessoaNavigation;
 
                 lista.Add(new ConversaView { 
                     Id = conversa.IdConversa,
@@ -109,12 +114,17 @@ namespace TransportadoraWeb.Controllers
             this.USUARIO(usuarioLogado);
             this.EMPRESA(empresa);
 
+            if (!ParticipaConversa(idConversa, usuarioLogado.IdPessoa, empresa.IdPessoa))
+            {
+                return Forbid();
+            }
+
             var conversaPessoas = _context.ConversaPessoas.Include(cp => cp.IdPessoaNavigation.PapelPessoas).Where(cp => cp.IdConversa == idConversa).ToList();
             var conversa = _context.Conversas.FirstOrDefault(c => c.IdConversa == idConversa);
             var destinatarioPessoa = conversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa);
             ViewData["DestinatarioPessoa"] = destinatarioPessoa;
 
-            if (conversa.IdTipoConversa == Tipos.CONVERSA_MOTORISTA_EMPRESA)
+            if (conversa.IdTipoConversa == Tipos.CONVERSA_MOTORISTA_EMPRESA && destinatarioPessoa != null)
             {
                 var motorista = _context.Usuarios.Include(u => u.IdPessoaNavigation).FirstOrDefault(u => u.IdPessoa == destinatarioPessoa.IdPessoa && u.DataExclusao == null);
                 ViewData["DestinatarioMotorista"] = motorista;
@@ -167,8 +177,14 @@ namespace TransportadoraWeb.Controllers
 
             try
             {
+                if (!ParticipaConversa(mensagemConversa.IdConversa, usuarioLogado.IdPessoa, empresa.IdPessoa))
+                {
+                    return Forbid();
+                }
                 mensagemConversa.DataCriacao = DateTime.Now;
                 mensagemConversa.IdUsuarioCriacao = usuarioLogado.IdUsuario;
+                mensagemConversa.DataExclusao = null;
+                mensagemConversa.IdUsuarioExclusao = null;
                 _context.Add(mensagemConversa);
                 await _context.SaveChangesAsync();
                 return Ok(mensagemConversa);
@@ -236,7 +252,9 @@ namespace TransportadoraWeb.Controllers
             var usuarioLogado = this.USUARIO_LOGADO();
             var empresa = this.EMPRESA_USUARIO();
 
-            var rota = _context.Rota.Include("Entregas.NotaFiscals.IdPessoaClienteNavigation").FirstOrDefault(r => r.IdRota == idRota);
+            var rota = _context.Rota.Include("Entregas.NotaFiscals.IdPessoaClienteNavigation").FirstOrDefault(r => r.IdRota == idRota && (
+                empresa.IdPessoa == TransportadoraWeb.Constantes.Pessoas.TORRE_CONTROLE ||
+                r.IdPessoaEmpresa == empresa.IdPessoa));
 
             if (rota == null)
             {
@@ -354,6 +372,10 @@ namespace TransportadoraWeb.Controllers
             try
             {
                 var mensagemConversa = _context.Mensagems.FirstOrDefault(m => m.IdMensagem == id);
+                if (!ParticipaConversa(mensagemConversa.IdConversa, usuarioLogado.IdPessoa, empresa.IdPessoa))
+                {
+                    return Forbid();
+                }
                 mensagemConversa.DataExclusao = DateTime.Now;
                 mensagemConversa.IdUsuarioExclusao = usuarioLogado.IdUsuario;
                 _context.Update(mensagemConversa);
@@ -376,6 +398,16 @@ namespace TransportadoraWeb.Controllers
 
             var conversa = _context.Conversas.Include(c => c.ConversaPessoas).Include(c => c.IdRotaNavigation).ThenInclude(r => r.IdVeiculoNavigation).FirstOrDefault(c => c.IdConversa == idConversa);
 
+            if (conversa == null)
+            {
+                return NotFound();
+            }
+
+            if (!ParticipaConversa(idConversa, usuarioLogado.IdPessoa, empresa.IdPessoa))
+            {
+                return Forbid();
+            }
+
             var conversaPessoas = _context.ConversaPessoas.Include(cp => cp.IdPessoaNavigation).Include(cp => cp.IdPessoaNavigation.PapelPessoas).Where(cp => cp.IdConversa == idConversa && cp.DataFim == null).ToList();
 
             var ultimaMensagem = _context.Mensagems.Include(m => m.IdTipoMensagemNavigation).OrderByDescending(m => m.DataCriacao)
@@ -385,7 +417,7 @@ namespace TransportadoraWeb.Controllers
                             .Include(m => m.MensagemUsuarios)
                             .Where(m => m.IdConversa == idConversa && m.IdUsuarioCriacao != usuarioLogado.IdUsuario && !m.MensagemUsuarios.Any(mu => mu.IdUsuario == usuarioLogado.IdUsuario && mu.LidaEm != null)).Select(m => m.IdMensagem).Count();
 
-            var idDestinatario = conversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa).IdPessoa;
+            var idDestinatario = conversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa)?.IdPessoa;
             ConversaView lista = new ConversaView
             {
                 Id = conversa.IdConversa,
@@ -407,8 +439,10 @@ namespace TransportadoraWeb.Controllers
         {
             Byte[] bytesArquivo;
             var mensagemConversa = _context.Mensagems.FirstOrDefault(m => m.IdMensagem == idMensagem);
+            var usuarioLogado = this.USUARIO_LOGADO();
+            var empresa = this.EMPRESA_USUARIO();
 
-            if (mensagemConversa != null && mensagemConversa.ValorBinario != null)
+            if (mensagemConversa != null && mensagemConversa.ValorBinario != null && ParticipaConversa(mensagemConversa.IdConversa, usuarioLogado.IdPessoa, empresa.IdPessoa))
             {
                 bytesArquivo = mensagemConversa.ValorBinario;
             } 
@@ -462,7 +496,7 @@ namespace TransportadoraWeb.Controllers
                 if (conversa.Mensagems.Count() > 0)
                 {
                     var mensagensNaoLidas = conversa.Mensagems.Count();
-                    var destinatario = conversa.ConversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa).IdPessoaNavigation;
+                    var destinatario = conversa.ConversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa)?.IdPessoaNavigation;
                     var ultimaMensagem = conversa.Mensagems.OrderByDescending(m => m.DataCriacao).FirstOrDefault(m => m.IdConversa == conversa.IdConversa && m.DataExclusao == null && (m.ValorBinario != null || m.ValorTexto != null));
 
                     lista.Add(new ConversaView

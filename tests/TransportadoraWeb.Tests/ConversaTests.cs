@@ -191,6 +191,23 @@ namespace TransportadoraWeb.Tests
         }
 
         [Fact]
+        public async Task ConversaQueOMotoristaDeixou_AbreEmConversasEConversa_EConversaInexistenteNaoEncontrada()
+        {
+            var c = await CriaCenario();
+            int idConversa = await IniciaConversa(c);
+            using (var contexto = programa.Contexto())
+            {
+                var motorista = contexto.ConversaPessoas.Single(cp => cp.IdConversa == idConversa && cp.IdPessoa == c.Motorista.IdPessoa);
+                motorista.DataFim = DateTime.Now;
+                await contexto.SaveChangesAsync();
+            }
+
+            Assert.Contains($"data-id-conversa=\"{idConversa}\"", await Pagina(c.Cliente, "/Conversa/Conversas"));
+            Assert.Contains($"data-id-conversa=\"{idConversa}\"", await Pagina(c.Cliente, $"/Conversa/Conversa?idConversa={idConversa}"));
+            Assert.Equal(HttpStatusCode.NotFound, (await c.Cliente.GetAsync("/Conversa/Conversa?idConversa=999999")).StatusCode);
+        }
+
+        [Fact]
         public async Task ObterGravacao_DevolveOAudioGuardado_ENaoEncontradoParaMensagemSemAudio()
         {
             var c = await CriaCenario();
