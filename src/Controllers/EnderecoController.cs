@@ -112,6 +112,7 @@ namespace TransportadoraWeb.Controllers
 
         [HttpPost]
         [ValidateAntiForgeryToken]
+        [Authorize(Roles = "ADM_SIS,ADM_TDC,ADM_TRA,ADM_CLI")]
         public async Task<IActionResult> Edit(int id, Endereco endereco, int? idPessoa, string? divPadrao, string? mensagem)
         {
             DIV(divPadrao);
@@ -160,6 +161,7 @@ namespace TransportadoraWeb.Controllers
             return VIEW(endereco);
         }
 
+        [Authorize(Roles = "ADM_SIS,ADM_TDC,ADM_TRA,ADM_CLI")]
         [HttpPost, ActionName("Delete"), ValidateAntiForgeryToken]
         public async Task<IActionResult> DeleteConfirmed(int id, int? idPessoa, string? divPadrao, string? mensagem)
         {
