@@ -46,7 +46,7 @@ public static class ServicosExternos
 
         app.MapGet("/ws/{cep}/json", (string cep) => ConsultarCep(logradouros, cep));
         app.MapGet("/search", (HttpRequest req) => Geocodificar(logradouros, req));
-        app.MapPost("/ors/v2/directions/driving-car/geojson", (Func<HttpRequest, Task<IResult>>)CalcularRota);
+        app.MapPost("/ors/v2/directions/driving-car/geojson", CalcularRota);
         return app;
     }
 
