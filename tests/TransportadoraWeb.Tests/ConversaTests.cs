@@ -197,8 +197,8 @@ namespace TransportadoraWeb.Tests
             int idConversa = await IniciaConversa(c);
             using (var contexto = programa.Contexto())
             {
-                var motorista = contexto.ConversaPessoas.Single(cp => cp.IdConversa == idConversa && cp.IdPessoa == c.Motorista.IdPessoa);
-                motorista.DataFim = DateTime.Now;
+                var participacaoMotorista = contexto.ConversaPessoas.Single(cp => cp.IdConversa == idConversa && cp.IdPessoa == c.Motorista.IdPessoa);
+                participacaoMotorista.DataFim = DateTime.Now;
                 await contexto.SaveChangesAsync();
             }
 
