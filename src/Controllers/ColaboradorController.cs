@@ -27,7 +27,7 @@ namespace TransportadoraWeb.Controllers
             DIV(divPadrao);
             MENSAGEM(mensagem);
             if(tdc == true && idEmpresa == null)
-                idEmpresa = 3;
+                idEmpresa = Constantes.Pessoas.TORRE_CONTROLE;
             Usuario logado = USUARIO_LOGADO();
 
             List<string> perfis = PERFIS_USUARIO();
@@ -63,9 +63,9 @@ namespace TransportadoraWeb.Controllers
             List<PessoaFisicaView> modelos = new List<PessoaFisicaView>();
             foreach (PessoaPessoa pp in pessoaPessoas)
             {
-                bool add = false;
+                bool isAdmin = false;
                 if (idEmpresa == TransportadoraWeb.Constantes.Pessoas.TORRE_CONTROLE)
-                    add = _context.PessoaPessoas.Any(x => x.IdPessoaEmpresa == TransportadoraWeb.Constantes.Pessoas.SISTEMA && x.IdPessoaColaborador == pp.IdPessoaColaborador && x.IdPapel == TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR && x.DataExclusao == null);
+                    isAdmin = _context.PessoaPessoas.Any(x => x.IdPessoaEmpresa == TransportadoraWeb.Constantes.Pessoas.SISTEMA && x.IdPessoaColaborador == pp.IdPessoaColaborador && x.IdPapel == TransportadoraWeb.Constantes.Papeis.PF_ADMINISTRADOR && x.DataExclusao == null);
                 modelos.Add(new PessoaFisicaView
                 {
                     Id = pp.IdPessoaColaborador,
@@ -78,7 +78,7 @@ namespace TransportadoraWeb.Controllers
 
                     DataCriacao = pp.IdPessoaColaboradorNavigation.DataCriacao,
                     UsuarioCriacao = pp.IdPessoaColaboradorNavigation.IdUsuarioCriacaoNavigation,
-                    IsAdmin = add
+                    IsAdmin = isAdmin
                 });
             }
 
@@ -121,8 +121,8 @@ namespace TransportadoraWeb.Controllers
             ViewData["AdminSistema"] = adminSistema;
 
             List<string> perfis = PERFIS_USUARIO();
-            Pessoa pessoaLogado = EMPRESA_USUARIO();
-            if (!Permissoes.BASICA(perfis, pessoaLogado, empresa))
+            Pessoa empresaLogado = EMPRESA_USUARIO();
+            if (!Permissoes.BASICA(perfis, empresaLogado, empresa))
             {
                 return PROBLEMA("Usuário sem permissão.");
             }
@@ -162,8 +162,8 @@ namespace TransportadoraWeb.Controllers
             ViewData["Empresa"] = empresa;
 
             List<string> perfis = PERFIS_USUARIO();
-            Pessoa pessoaLogado = EMPRESA_USUARIO();
-            if (!Permissoes.BASICA(perfis, pessoaLogado, empresa))
+            Pessoa empresaLogado = EMPRESA_USUARIO();
+            if (!Permissoes.BASICA(perfis, empresaLogado, empresa))
             {
                 return PROBLEMA("Usuário sem permissão.");
             }
@@ -239,8 +239,8 @@ namespace TransportadoraWeb.Controllers
             Pessoa empresa = _context.Pessoas.Include(e => e.PapelPessoas).FirstOrDefault(e => e.IdPessoa == idEmpresa);
 
             List<string> perfis = PERFIS_USUARIO();
-            Pessoa pessoaLogado = EMPRESA_USUARIO();
-            if (!Permissoes.BASICA(perfis, pessoaLogado, empresa))
+            Pessoa empresaLogado = EMPRESA_USUARIO();
+            if (!Permissoes.BASICA(perfis, empresaLogado, empresa))
             {
                 return PROBLEMA("Usuário sem permissão.");
             }
@@ -259,7 +259,7 @@ namespace TransportadoraWeb.Controllers
 
             var pessoaPessoa = _context.PessoaPessoas.FirstOrDefault(p => p.IdPessoaEmpresa == empresa.IdPessoa && p.IdPessoaColaborador == pessoa.IdPessoa && p.DataExclusao == null);
 
-            bool add = _context.PessoaPessoas.Any(pp => pp.IdPessoaEmpresa == TransportadoraWeb.Constantes.Pessoas.SISTEMA && pp.IdPessoaColaborador == pessoa.IdPessoa && pp.DataExclusao == null);
+            bool isAdmin = _context.PessoaPessoas.Any(pp => pp.IdPessoaEmpresa == TransportadoraWeb.Constantes.Pessoas.SISTEMA && pp.IdPessoaColaborador == pessoa.IdPessoa && pp.DataExclusao == null);
 
             PessoaFisicaView modelo = new PessoaFisicaView
             {
@@ -270,7 +270,7 @@ namespace TransportadoraWeb.Controllers
                 DataCriacao = pessoa.DataCriacao,
                 UsuarioCriacao = pessoa.IdUsuarioCriacaoNavigation,
                 Imagem = Funcoes.GetFormFile(pessoa.Imagem),
-                IsAdmin = add
+                IsAdmin = isAdmin
             };
 
             ViewData["Empresa"] = empresa;
@@ -293,9 +293,9 @@ namespace TransportadoraWeb.Controllers
             ViewData["AdminSistema"] = adminSistema;
 
             List<string> perfis = PERFIS_USUARIO();
-            Pessoa pessoaLogado = EMPRESA_USUARIO();
+            Pessoa empresaLogado = EMPRESA_USUARIO();
             Pessoa empresa = _context.Pessoas.Include(e => e.PapelPessoas).FirstOrDefault(e => e.IdPessoa == idEmpresa);
-            if (!Permissoes.BASICA(perfis, pessoaLogado, empresa))
+            if (!Permissoes.BASICA(perfis, empresaLogado, empresa))
             {
                 return PROBLEMA("Usuário sem permissão.");
             }
@@ -320,7 +320,7 @@ namespace TransportadoraWeb.Controllers
 
                     DateTime dataAtual = DateTime.Now;
 
-                    Usuario FUsuario = _context.Usuarios.FirstOrDefault(u => u.IdPessoa == colaborador.Id && u.DataExclusao == null);
+                    Usuario usuarioColaborador = _context.Usuarios.FirstOrDefault(u => u.IdPessoa == colaborador.Id && u.DataExclusao == null);
 
                     pessoa.Nome = colaborador.Nome;
                     pessoa.DataOrigem = colaborador.DataNascimento;
@@ -335,14 +335,14 @@ namespace TransportadoraWeb.Controllers
                     _context.Entry(pessoa).Property(x => x.Nome).IsModified = true;
                     _context.Entry(pessoa).Property(x => x.DataOrigem).IsModified = true;
 
-                    FUsuario.Nome = colaborador.Nome;
-                    _context.Usuarios.Attach(FUsuario);
-                    _context.Entry(FUsuario).Property(x => x.Nome).IsModified = true;
+                    usuarioColaborador.Nome = colaborador.Nome;
+                    _context.Usuarios.Attach(usuarioColaborador);
+                    _context.Entry(usuarioColaborador).Property(x => x.Nome).IsModified = true;
 
                     if (!string.IsNullOrEmpty(colaborador.Senha))
                     {
-                        FUsuario.Senha = Funcoes.GeraSenhaHash(colaborador.Senha);
-                        _context.Entry(FUsuario).Property(x => x.Senha).IsModified = true;
+                        usuarioColaborador.Senha = Funcoes.GeraSenhaHash(colaborador.Senha);
+                        _context.Entry(usuarioColaborador).Property(x => x.Senha).IsModified = true;
                     }
 
                     PessoaPessoa pessoaPessoa = _context.PessoaPessoas.FirstOrDefault(pp => pp.IdPessoaEmpresa == idEmpresa && pp.IdPessoaColaborador == colaborador.Id && pp.DataExclusao == null);
@@ -406,9 +406,9 @@ namespace TransportadoraWeb.Controllers
             MENSAGEM(mensagem);
 
             List<string> perfis = PERFIS_USUARIO();
-            Pessoa pessoaLogado = EMPRESA_USUARIO();
+            Pessoa empresaLogado = EMPRESA_USUARIO();
             Pessoa empresa = _context.Pessoas.Include(e => e.PapelPessoas).FirstOrDefault(e => e.IdPessoa == idEmpresa);
-            if (!Permissoes.BASICA(perfis, pessoaLogado, empresa))
+            if (!Permissoes.BASICA(perfis, empresaLogado, empresa))
             {
                 return PROBLEMA("Usuário sem permissão.");
             }
@@ -446,17 +446,17 @@ namespace TransportadoraWeb.Controllers
                         pessoa.DataExclusao = dataAtual;
                         pessoa.IdUsuarioExclusao = usuario.IdUsuario;
 
-                        Usuario FUsuario = _context.Usuarios.FirstOrDefault(u => u.IdPessoa == pessoa.IdPessoa && u.DataExclusao == null);
-                        FUsuario.DataExclusao = dataAtual;
-                        FUsuario.IdUsuarioExclusao = usuario.IdUsuario;
+                        Usuario usuarioColaborador = _context.Usuarios.FirstOrDefault(u => u.IdPessoa == pessoa.IdPessoa && u.DataExclusao == null);
+                        usuarioColaborador.DataExclusao = dataAtual;
+                        usuarioColaborador.IdUsuarioExclusao = usuario.IdUsuario;
 
                         _context.Pessoas.Attach(pessoa);
                         _context.Entry(pessoa).Property(x => x.IdUsuarioExclusao).IsModified = true;
                         _context.Entry(pessoa).Property(x => x.DataExclusao).IsModified = true;
 
-                        _context.Usuarios.Attach(FUsuario);
-                        _context.Entry(FUsuario).Property(x => x.IdUsuarioExclusao).IsModified = true;
-                        _context.Entry(FUsuario).Property(x => x.DataExclusao).IsModified = true;
+                        _context.Usuarios.Attach(usuarioColaborador);
+                        _context.Entry(usuarioColaborador).Property(x => x.IdUsuarioExclusao).IsModified = true;
+                        _context.Entry(usuarioColaborador).Property(x => x.DataExclusao).IsModified = true;
                     }
 
                     await _context.SaveChangesAsync();
