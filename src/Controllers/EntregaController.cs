@@ -31,7 +31,7 @@ namespace TransportadoraWeb.Controllers
             var entregas = new List<NotaFiscal>();
             int filtroCliente = 0;
             int filtroTransportadora= 0;
-            var usuario = EMPRESA_USUARIO();
+            var empresa = EMPRESA_USUARIO();
             ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
 
             // Só os administradores escolhem a empresa; os demais ficam na sua.
@@ -41,24 +41,24 @@ namespace TransportadoraWeb.Controllers
                 if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE))
                 {
                     filtroCliente = pessoa.IdPessoa;
-                    usuario = pessoa;
+                    empresa = pessoa;
 
                 }
 
                 if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA))
                 {
                     filtroTransportadora = pessoa.IdPessoa;
-                    usuario = pessoa;
+                    empresa = pessoa;
                 }
             }
             else
             {
-                usuario = await _context.Pessoas.Include(e => e.PapelPessoas).FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroCodigoEmpresa);
-                filtroCliente = usuario?.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA) == true ? 0 : filtroCodigoEmpresa.Value;
+                empresa = await _context.Pessoas.Include(e => e.PapelPessoas).FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroCodigoEmpresa);
+                filtroCliente = empresa?.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA) == true ? 0 : filtroCodigoEmpresa.Value;
                 filtroTransportadora = filtroCliente == 0 ? filtroCodigoEmpresa.Value : 0;
             }
 
-            EMPRESA(usuario);
+            EMPRESA(empresa);
 
             entregas = await _context.NotaFiscals
                               .Include(nf => nf.IdEntregaNavigation)
@@ -90,7 +90,7 @@ namespace TransportadoraWeb.Controllers
             var dataFim = filtroDataFim ?? DateTime.Now.Date;
             var notasFiscais = new List<NotaFiscal>();
             int? filtroCliente = null;
-            var usuario = EMPRESA_USUARIO();
+            var empresa = EMPRESA_USUARIO();
             ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
 
             if (filtroEmpresa == null || !(bool)ViewData["Admin"])
@@ -99,17 +99,17 @@ namespace TransportadoraWeb.Controllers
                 if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE))
                 {
                     filtroCliente = pessoa.IdPessoa;
-                    usuario = pessoa;
+                    empresa = pessoa;
 
                 }
             }
             else
             {
-                usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                empresa = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
                 filtroCliente = filtroEmpresa;
             }
 
-            EMPRESA(usuario);
+            EMPRESA(empresa);
 
             var dataFimFiltro = dataFim.AddDays(1);
 
@@ -166,7 +166,7 @@ namespace TransportadoraWeb.Controllers
             var dataFim = filtroDataFim ?? DateTime.Now.Date;
             var rotas = new List<Rotum>();
             int? filtroTransportadora = null;
-            var usuario = EMPRESA_USUARIO();
+            var empresa = EMPRESA_USUARIO();
             ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
 
             if (filtroEmpresa == null || !(bool)ViewData["Admin"])
@@ -175,17 +175,17 @@ namespace TransportadoraWeb.Controllers
                 if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA))
                 {
                     filtroTransportadora = pessoa.IdPessoa;
-                    usuario = pessoa;
+                    empresa = pessoa;
 
                 }
             }
             else
             {
-                usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                empresa = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
                 filtroTransportadora = filtroEmpresa;
             }
 
-            EMPRESA(usuario);
+            EMPRESA(empresa);
 
             var dataFimFiltro = dataFim.AddDays(1);
 
@@ -224,8 +224,8 @@ namespace TransportadoraWeb.Controllers
                 return NotFound();
             }
 
-            var clienteOficial = EMPRESA_USUARIO().PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE);
-            ViewData["UsuarioCliente"] = clienteOficial;
+            var usuarioCliente = EMPRESA_USUARIO().PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE);
+            ViewData["UsuarioCliente"] = usuarioCliente;
 
             ViewData["IdRota"] = idRota;
 
@@ -313,8 +313,7 @@ namespace TransportadoraWeb.Controllers
 
             var notasfiscais = new List<NotaFiscal>();
 
-            Pessoa usuario = null;
-            EMPRESA(usuario);
+            EMPRESA(null);
 
             notasfiscais = await _context.NotaFiscals
                                          .Include(nf => nf.IdEntregaNavigation)
@@ -379,22 +378,22 @@ namespace TransportadoraWeb.Controllers
                 if (idRota == null || idRota == 0) return Problem("Rota não encontrada");
 
 
-                var entregas = await _context.NotaFiscals
+                var notasFiscais = await _context.NotaFiscals
                                   .Include(nf => nf.IdEntregaNavigation)
                                   .Include("SituacaoNotaFiscals.IdSituacaoNavigation")
                                   .Include("IdEntregaNavigation.SituacaoEntregas.IdSituacaoNavigation")
                                   .Include("EnderecoNotaFiscals.IdEnderecoNavigation")
                                   .Where(nf => nf.IdEntregaNavigation.IdRota == idRota).ToListAsync();
 
-                var situacaoRota = Funcoes.SituacaoRota(entregas.Select(nf => nf.IdEntregaNavigation).Distinct().ToList());
+                var situacaoRota = Funcoes.SituacaoRota(notasFiscais.Select(nf => nf.IdEntregaNavigation).Distinct().ToList());
 
                 entregaAndamento.SituacaoRota = situacaoRota;
 
-                foreach (var entrega in entregas)
+                foreach (var notaFiscal in notasFiscais)
                 {
-                    var situacaoNota = entrega.SituacaoNotaFiscals.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation.Descricao ?? Situacoes.NF_INICIAL;
-                    var situacaoEntrega = entrega.IdEntregaNavigation.SituacaoEntregas.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation?.Descricao?.Replace("Disponível", Situacoes.EN_INICIAL) ?? Situacoes.EN_INICIAL;
-                    var nota = entrega.IdNotaFiscal + ";" + situacaoNota + ";" + situacaoEntrega + ";" + Funcoes.ClasseCssPorStatus(situacaoNota);
+                    var situacaoNota = notaFiscal.SituacaoNotaFiscals.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation.Descricao ?? Situacoes.NF_INICIAL;
+                    var situacaoEntrega = notaFiscal.IdEntregaNavigation.SituacaoEntregas.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation?.Descricao?.Replace("Disponível", Situacoes.EN_INICIAL) ?? Situacoes.EN_INICIAL;
+                    var nota = notaFiscal.IdNotaFiscal + ";" + situacaoNota + ";" + situacaoEntrega + ";" + Funcoes.ClasseCssPorStatus(situacaoNota);
 
                     entregaAndamento.SituacaoEntregas.Add(nota);
                 }
@@ -402,7 +401,7 @@ namespace TransportadoraWeb.Controllers
                 ///*Se a situação da rota for iniciada pesquiso a coordenada do destino e envio no retorno da solicitação*/
                 if (situacaoRota == "Iniciada")
                 {
-                    var entregaEmAndamento = entregas.Select(nf => nf.IdEntregaNavigation).FirstOrDefault(e => e.SituacaoEntregas.Any(s => s.DataFim == null && s.IdSituacao == Situacoes.EN_EM_ANDAMENTO));
+                    var entregaEmAndamento = notasFiscais.Select(nf => nf.IdEntregaNavigation).FirstOrDefault(e => e.SituacaoEntregas.Any(s => s.DataFim == null && s.IdSituacao == Situacoes.EN_EM_ANDAMENTO));
                     if (entregaEmAndamento != null)
                     {
                         var endereco = entregaEmAndamento.NotaFiscals.FirstOrDefault()?.EnderecoNotaFiscals.FirstOrDefault().IdEnderecoNavigation;
@@ -437,9 +436,9 @@ namespace TransportadoraWeb.Controllers
             {
                 var dataInicio = filtroDataInicio ?? DateTime.Now.Date;
                 var dataFimFiltro = filtroDataFim ?? DateTime.Now.Date;
-                var entregas = new List<NotaFiscal>();
+                var notasFiscais = new List<NotaFiscal>();
                 int? filtroCliente = null;
-                var usuario = EMPRESA_USUARIO();
+                var empresa = EMPRESA_USUARIO();
 
                 if (filtroEmpresa == null || !(OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS()))
                 {
@@ -447,21 +446,21 @@ namespace TransportadoraWeb.Controllers
                     if (pessoa.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_CLIENTE))
                     {
                         filtroCliente = pessoa.IdPessoa;
-                        usuario = pessoa;
+                        empresa = pessoa;
 
                     }
                 }
                 else
                 {
-                    usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                    empresa = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
                     filtroCliente = filtroEmpresa;
                 }
 
-                EMPRESA(usuario);
+                EMPRESA(empresa);
 
                 dataFimFiltro = dataFimFiltro.AddDays(1);
 
-                entregas = await _context.NotaFiscals.Include(nf => nf.IdEntregaNavigation)
+                notasFiscais = await _context.NotaFiscals.Include(nf => nf.IdEntregaNavigation)
                                            .Include("SituacaoNotaFiscals.IdSituacaoNavigation")
                                            .Include("IdEntregaNavigation.SituacaoEntregas.IdSituacaoNavigation")
                                                 .Where(nf => nf.IdEntregaNavigation.IdRotaNavigation.DataPrevista >= dataInicio &&
@@ -471,11 +470,11 @@ namespace TransportadoraWeb.Controllers
 
                 var ret = new EntregaEmAndamentoView();
 
-                foreach (var entrega in entregas)
+                foreach (var notaFiscal in notasFiscais)
                 {
-                    var situacaoNota = entrega.SituacaoNotaFiscals.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation.Descricao ?? Situacoes.NF_INICIAL;
-                    var situacaoEntrega = entrega.IdEntregaNavigation.SituacaoEntregas.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation?.Descricao?.Replace("Disponível", Situacoes.EN_INICIAL) ?? Situacoes.EN_INICIAL;
-                    var nota = entrega.IdNotaFiscal + ";" + situacaoNota + ";" + situacaoEntrega + ";" + Funcoes.ClasseCssPorStatus(situacaoNota);
+                    var situacaoNota = notaFiscal.SituacaoNotaFiscals.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation.Descricao ?? Situacoes.NF_INICIAL;
+                    var situacaoEntrega = notaFiscal.IdEntregaNavigation.SituacaoEntregas.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation?.Descricao?.Replace("Disponível", Situacoes.EN_INICIAL) ?? Situacoes.EN_INICIAL;
+                    var nota = notaFiscal.IdNotaFiscal + ";" + situacaoNota + ";" + situacaoEntrega + ";" + Funcoes.ClasseCssPorStatus(situacaoNota);
 
                     ret.SituacaoEntregas.Add(nota);
                 }
@@ -496,10 +495,10 @@ namespace TransportadoraWeb.Controllers
                 var dataInicio = filtroDataInicio ?? DateTime.Now.Date;
                 var dataFimFiltro = filtroDataFim ?? DateTime.Now.Date;
                 int? filtroTransportadora = null;
-                var usuario = EMPRESA_USUARIO();
+                var empresa = EMPRESA_USUARIO();
                 var pessoa = EMPRESA_USUARIO();
 
-                if (null == usuario)
+                if (null == empresa)
                 {
                     return Ok(new EntregaEmAndamentoView());
 
@@ -512,19 +511,19 @@ namespace TransportadoraWeb.Controllers
                         if (pessoaTransportadora.PapelPessoas.Any(pp => pp.IdPapel == Papeis.PJ_TRANSPORTADORA))
                         {
                             filtroTransportadora = pessoa.IdPessoa;
-                            usuario = pessoa;
+                            empresa = pessoa;
 
                         }
                     }
                     else
                     {
-                        usuario = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
+                        empresa = await _context.Pessoas.FirstOrDefaultAsync(e => e.DataExclusao == null && e.IdPessoa == filtroEmpresa);
                         filtroTransportadora = filtroEmpresa;
                     }
 
                     dataFimFiltro = dataFimFiltro.AddDays(1);
 
-                    EMPRESA(usuario);
+                    EMPRESA(empresa);
 
                     var rotas = await _context.Rota
                                         .Include(r => r.IdPessoaEmpresaNavigation)
