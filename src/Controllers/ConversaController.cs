@@ -74,7 +74,7 @@ namespace TransportadoraWeb.Controllers
                     cp.IdPessoaNavigation = pessoa;
                 }
 
-                var ultimasMensagens = _context.Mensagems.Include(m => m.IdTipoMensagemNavigation).OrderByDescending(m => m.DataCriacao)
+                var ultimaMensagem = _context.Mensagems.Include(m => m.IdTipoMensagemNavigation).OrderByDescending(m => m.DataCriacao)
                     .FirstOrDefault(m => m.IdConversa == conversa.IdConversa && m.DataExclusao == null && (m.ValorBinario != null || m.ValorTexto != null));
 
                 var mensagensNaoLidas = _context.Mensagems
@@ -89,9 +89,9 @@ namespace TransportadoraWeb.Controllers
                     IdTipoConversa = (int)(conversa.IdTipoConversa ?? default),
                     IdRota = (int)(conversa.IdRota ?? default),
                     Destinatario = destinatario,
-                    UltimaMensagem = ultimasMensagens,
+                    UltimaMensagem = ultimaMensagem,
                     MensagensNaoLidas = mensagensNaoLidas,
-                    DataAtualizacao = ultimasMensagens != null ? ultimasMensagens.DataCriacao ?? DateTime.Now : conversa.DataInicio ?? DateTime.Now,
+                    DataAtualizacao = ultimaMensagem != null ? ultimaMensagem.DataCriacao ?? DateTime.Now : conversa.DataInicio ?? DateTime.Now,
                     Placa = conversa.IdRotaNavigation?.IdVeiculoNavigation?.Placa
                     }
                 );
@@ -343,7 +343,7 @@ namespace TransportadoraWeb.Controllers
                     conversa = novaConversa;
                 }
 
-                var lista = new ConversaView() { 
+                var conversaView = new ConversaView() { 
                     Id = conversa.IdConversa, 
                     IdTipoConversa = conversa.IdTipoConversa ?? default, 
                     IdRota = conversa.IdRota ?? default, 
@@ -352,7 +352,7 @@ namespace TransportadoraWeb.Controllers
                     Placa = rota.IdVeiculoNavigation.Placa
                 };
 
-                return Ok(lista);
+                return Ok(conversaView);
             } 
             catch (Exception e)
             {
@@ -418,7 +418,7 @@ namespace TransportadoraWeb.Controllers
                             .Where(m => m.IdConversa == idConversa && m.IdUsuarioCriacao != usuarioLogado.IdUsuario && !m.MensagemUsuarios.Any(mu => mu.IdUsuario == usuarioLogado.IdUsuario && mu.LidaEm != null)).Select(m => m.IdMensagem).Count();
 
             var idDestinatario = conversaPessoas.FirstOrDefault(cp => cp.IdPessoa != usuarioLogado.IdPessoa && cp.IdPessoa != empresa.IdPessoa)?.IdPessoa;
-            ConversaView lista = new ConversaView
+            ConversaView conversaView = new ConversaView
             {
                 Id = conversa.IdConversa,
                 IdTipoConversa = (int)(conversa.IdTipoConversa ?? default),
@@ -430,7 +430,7 @@ namespace TransportadoraWeb.Controllers
                 Placa = conversa.IdRotaNavigation?.IdVeiculoNavigation?.Placa
             };
 
-            return this.VIEW(lista);
+            return this.VIEW(conversaView);
         }
         
 
