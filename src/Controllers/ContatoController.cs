@@ -30,14 +30,13 @@ namespace TransportadoraWeb.Controllers
             MENSAGEM( mensagem );
             PESSOA( idPessoa );
 
-            var transportadoraContext = _context.Contatos
+            var contatos = _context.Contatos
                                   .Include( c => c.IdPessoaNavigation )
                                   .Include( c => c.IdTipoContatoNavigation )
                                   .Include( c => c.IdUsuarioCriacaoNavigation )
                                   .Where( c => ( idPessoa == null || c.IdPessoa == idPessoa ) && c.DataExclusao == null );
 
-            List <Contato> lista = await transportadoraContext.ToListAsync();
-            return VIEW(lista);
+            return VIEW(await contatos.ToListAsync());
         }
 
         public IActionResult Create( int? idPessoa, string? divPadrao, string? mensagem )
