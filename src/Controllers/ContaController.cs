@@ -141,12 +141,9 @@ namespace TransportadoraWeb.Controllers
         public async Task<IActionResult> Logout()
         {
             await HttpContext.SignOutAsync();
-            Usuario usuario = null;
-            Pessoa empresa = null;
-            List<string> papeis = null;
-            Sessao.Set<Usuario>(HttpContext.Session, Sessao.USUARIO_LOGADO, usuario);
-            Sessao.Set<Pessoa>(HttpContext.Session, Sessao.EMPRESA_USUARIO, empresa);
-            Sessao.Set<List<string>>(HttpContext.Session, Sessao.PERFIS_USUARIO, papeis);
+            Sessao.Set<Usuario>(HttpContext.Session, Sessao.USUARIO_LOGADO, null);
+            Sessao.Set<Pessoa>(HttpContext.Session, Sessao.EMPRESA_USUARIO, null);
+            Sessao.Set<List<string>>(HttpContext.Session, Sessao.PERFIS_USUARIO, null);
             
             return View("Login");
         }
@@ -171,8 +168,8 @@ namespace TransportadoraWeb.Controllers
 
                 if (usuario?.IdPessoaNavigation?.Imagem != null)
                 { 
-                    string imreBase64Data = Convert.ToBase64String(usuario?.IdPessoaNavigation?.Imagem);
-                    imagemBase64 = String.Format("data:image/gif;base64,{0}", imreBase64Data);
+                    string dadosImagemBase64 = Convert.ToBase64String(usuario?.IdPessoaNavigation?.Imagem);
+                    imagemBase64 = String.Format("data:image/gif;base64,{0}", dadosImagemBase64);
                 }
 
                 return Ok(imagemBase64);
@@ -237,7 +234,6 @@ namespace TransportadoraWeb.Controllers
 
             if (ModelState.IsValid)
             {
-                DateTime dpp = DateTime.Now;
                 Pessoa pessoa = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
                 Pessoa pessoaAntiga = _context.Pessoas.FirstOrDefault(p => p.IdPessoa == colaborador.Id);
                 Usuario usuario = _context.Usuarios.FirstOrDefault(u => u.IdPessoa == colaborador.Id && u.DataExclusao == null);
