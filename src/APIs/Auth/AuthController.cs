@@ -48,14 +48,14 @@ namespace TransportadoraWeb.APIs.Auth
                 if (usuario == null)
                     return Ok(new AuthResponse(false) { Mensagem = "Usuario ou senha invalidos!" });
 
-                var pessoaPessoa = _context.PessoaPessoas
+                var pessoaPessoas = _context.PessoaPessoas
                     .Include(p => p.IdPessoaEmpresaNavigation)
                     .Include("IdPessoaEmpresaNavigation.PapelPessoas.IdPapelNavigation")
                     .Include(p => p.IdPapelNavigation)
                     .Where(p => p.IdPessoaColaborador == usuario.IdPessoa && p.DataExclusao == null && p.IdPessoaEmpresaNavigation.DataExclusao == null)
                     .ToList();
 
-                var papeis = ObterPapeisUsuario(pessoaPessoa);
+                var papeis = ObterPapeisUsuario(pessoaPessoas);
                 var jwt = GerarToken(usuario, papeis);
 
                 return Ok(new AuthResponse(true)
@@ -186,14 +186,14 @@ namespace TransportadoraWeb.APIs.Auth
             return claims;
         }
 
-        private static List<string> ObterPapeisUsuario(List<PessoaPessoa> pessoaPessoa)
+        private static List<string> ObterPapeisUsuario(List<PessoaPessoa> pessoaPessoas)
         {
             List<string> papeis = new List<string>();
-            foreach (PessoaPessoa pp in pessoaPessoa)
+            foreach (PessoaPessoa pp in pessoaPessoas)
             {
-                var idPapelEmpresa = pp.IdPessoaEmpresaNavigation?.PapelPessoas?.FirstOrDefault()?.IdPapelNavigation.Codigo;
-                var idPapel = pp.IdPapelNavigation?.Codigo;
-                papeis.Add(idPapel?.ToUpper() + "_" + idPapelEmpresa?.ToUpper());
+                var codigoPapelEmpresa = pp.IdPessoaEmpresaNavigation?.PapelPessoas?.FirstOrDefault()?.IdPapelNavigation.Codigo;
+                var codigoPapel = pp.IdPapelNavigation?.Codigo;
+                papeis.Add(codigoPapel?.ToUpper() + "_" + codigoPapelEmpresa?.ToUpper());
             }
             return papeis;
         }

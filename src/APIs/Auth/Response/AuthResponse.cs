@@ -57,10 +57,10 @@ namespace TransportadoraWeb.APIs.Auth.Response
         public byte[]? Imagem { get; set; }
         public DateTime? DataAlteracao { get; set; }
 
-        public UsuarioResponse(int id, int idPssoa, string nome, string login, DateTime? dataAlteracao, string? senha, byte[]? imagem = null)
+        public UsuarioResponse(int id, int idPessoa, string nome, string login, DateTime? dataAlteracao, string? senha, byte[]? imagem = null)
         {
             Id = id;
-            IdPessoa = idPssoa;
+            IdPessoa = idPessoa;
             Nome = nome;
             Login = login;
             Senha = senha;
