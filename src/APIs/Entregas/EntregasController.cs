@@ -130,7 +130,7 @@ namespace TransportadoraWeb.APIs.Entregas
                 if (listaSituacaoNotaFiscal.Count > 0)
                     listaSituacaoNotaFiscal.ForEach(x => x.DataFim = DateTime.Now);
 
-                SituacaoNotaFiscal situacaoEntregaSalvar = new()
+                SituacaoNotaFiscal situacaoNotaFiscalSalvar = new()
                 {
                     IdNotaFiscal = notaFiscal.IdNotaFiscal,
                     IdSituacao = request.IdSituacao,
@@ -138,10 +138,10 @@ namespace TransportadoraWeb.APIs.Entregas
                     DataSincronizacao = DateTime.Now,
                     IdUsuarioInclusao = usuario.IdUsuario
                 };
-                _context.SituacaoNotaFiscals.Add(situacaoEntregaSalvar);
+                _context.SituacaoNotaFiscals.Add(situacaoNotaFiscalSalvar);
                 await _context.SaveChangesAsync();
 
-                return Ok(new NFResponse(true) { DataAlteracao = situacaoEntregaSalvar.DataInicio, Mensagem = "Status da nota fiscal alterado com sucesso" });
+                return Ok(new NFResponse(true) { DataAlteracao = situacaoNotaFiscalSalvar.DataInicio, Mensagem = "Status da nota fiscal alterado com sucesso" });
             }
             catch (Exception)
             {
@@ -200,7 +200,7 @@ namespace TransportadoraWeb.APIs.Entregas
                         if (listaSituacaoNotaFiscal.Count > 0)
                             listaSituacaoNotaFiscal.ForEach(x => x.DataFim = DateTime.Now);
 
-                        SituacaoNotaFiscal situacaoEntregaSalvar = new()
+                        SituacaoNotaFiscal situacaoNotaFiscalSalvar = new()
                         {
                             IdNotaFiscal = notaFiscal.IdNotaFiscal,
                             IdSituacao = nfRequest.IdSituacao,
@@ -208,7 +208,7 @@ namespace TransportadoraWeb.APIs.Entregas
                             DataSincronizacao = DateTime.Now,
                             IdUsuarioInclusao = usuario.IdUsuario
                         };
-                        _context.SituacaoNotaFiscals.Add(situacaoEntregaSalvar);
+                        _context.SituacaoNotaFiscals.Add(situacaoNotaFiscalSalvar);
                         await _context.SaveChangesAsync();
                     }
                 }
