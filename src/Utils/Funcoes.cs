@@ -44,9 +44,9 @@ namespace TransportadoraWeb.Utils
         {
             if (String.IsNullOrEmpty(valor))
                 return "";
-            using (HashAlgorithm algorithmHashAlgorithm = SHA1.Create())
+            using (HashAlgorithm sha1 = SHA1.Create())
             {
-                byte[] hash = algorithmHashAlgorithm.ComputeHash(Encoding.UTF8.GetBytes(valor));
+                byte[] hash = sha1.ComputeHash(Encoding.UTF8.GetBytes(valor));
                 StringBuilder sb = new StringBuilder(hash.Length * 2);
 
                 foreach (byte b in hash)
@@ -296,7 +296,7 @@ namespace TransportadoraWeb.Utils
         {
             try
             {
-                string ehEssaARota = "Não iniciada";
+                string situacaoRota = "Não iniciada";
                 List<Situacao> situacoesDasEntregas = new List<Situacao>();
 
                 foreach (Entrega entrega in entregasRota)
@@ -309,16 +309,16 @@ namespace TransportadoraWeb.Utils
 
                 if (situacoesDasEntregas.Where(s => s.IdSituacao == Situacoes.EN_EM_ANDAMENTO || s.IdSituacao == Situacoes.EN_FINALIZADA).Count() > 0)
                 {
-                    ehEssaARota = "Iniciada";
+                    situacaoRota = "Iniciada";
                 }
 
                 if (situacoesDasEntregas.Where(s => s.IdSituacao == Situacoes.EN_FINALIZADA).Count() == entregasRota.Count
                     && situacoesDasEntregas.Count() > 0)
                 {
-                    ehEssaARota = "Finalizada";
+                    situacaoRota = "Finalizada";
                 }
 
-                return ehEssaARota;
+                return situacaoRota;
             }
             catch (Exception)
             {
@@ -333,14 +333,14 @@ namespace TransportadoraWeb.Utils
                 var codigo = documento == null ? null : RemoveCaracteres(documento.Codigo);
                 switch (documento?.IdTipoDocumento)
                 {
-                    case 1: // TipoDocumento CPF
+                    case Tipos.DOCUMENTO_CPF:
                         codigo = codigo.Substring(0, 3) + "."
                                     + codigo.Substring(3, 3) + "."
                                     + codigo.Substring(6, 3) + "-"
                                     + codigo.Substring(9, 2);
                         break;
 
-                    case 2: // TipoDocumento CNPJ
+                    case Tipos.DOCUMENTO_CNPJ:
                         codigo = codigo.Substring(0, 2) + "."
                                     + codigo.Substring(2, 3) + "."
                                     + codigo.Substring(5, 3) + "/"
