@@ -16,9 +16,7 @@ namespace TransportadoraWeb.Utils
                                                 string bairro, string cidade, string cep)
         {
             var httpAdapter = new HttpAdapter();
-            var coordenadasResponse = await httpAdapter.ObterCoordenadas(logradouro, numero, complemento, bairro, cidade, cep);
-
-            var geoJsonResponse = coordenadasResponse;
+            var geoJsonResponse = await httpAdapter.ObterCoordenadas(logradouro, numero, complemento, bairro, cidade, cep);
             if (geoJsonResponse == null || geoJsonResponse.features.Count == 0) {
                 return new Coordenada() {
                     Mensagem = "Endereco nao encontrado!"
