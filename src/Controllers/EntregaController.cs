@@ -248,6 +248,13 @@ namespace TransportadoraWeb.Controllers
                 return NotFound();
             }
 
+            var idEmpresaUsuario = EMPRESA_USUARIO().IdPessoa;
+            if (!(OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS()) && notaFiscal.IdPessoaCliente != idEmpresaUsuario &&
+                notaFiscal.IdPessoaTransportadora != idEmpresaUsuario && notaFiscal.IdEntregaNavigation?.IdRotaNavigation?.IdPessoaEmpresa != idEmpresaUsuario)
+            {
+                return Forbid();
+            }
+
             var clienteEntity =
                         await _context.Pessoas.Include(c => c.PapelPessoas)
                                               .Include(c => c.Documentos)
@@ -267,26 +274,26 @@ namespace TransportadoraWeb.Controllers
 
             var cliente = new PessoaJuridicaView()
             {
-                Nome = clienteEntity.Nome,
-                NomeFantasia = clienteEntity.Apelido,
-                Cnpj = clienteEntity.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Tipos.DOCUMENTO_CNPJ).Codigo
+                Nome = clienteEntity?.Nome,
+                NomeFantasia = clienteEntity?.Apelido,
+                Cnpj = clienteEntity?.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Tipos.DOCUMENTO_CNPJ)?.Codigo
             };
 
             var transportadora = new PessoaJuridicaView()
             {
-                Nome = transportadoraEntity.Nome,
-                NomeFantasia = transportadoraEntity.Apelido,
-                Cnpj = transportadoraEntity.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Tipos.DOCUMENTO_CNPJ).Codigo
+                Nome = transportadoraEntity?.Nome,
+                NomeFantasia = transportadoraEntity?.Apelido,
+                Cnpj = transportadoraEntity?.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Tipos.DOCUMENTO_CNPJ)?.Codigo
             };
 
             var motorista = new PessoaFisicaView()
             {
-                Nome = notaFiscal?.IdEntregaNavigation.IdRotaNavigation.IdPessoaMotoristaNavigation.Nome,
-                Cpf = notaFiscal?.IdEntregaNavigation.IdRotaNavigation.IdPessoaMotoristaNavigation.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Tipos.DOCUMENTO_CPF).Codigo
+                Nome = notaFiscal?.IdEntregaNavigation.IdRotaNavigation.IdPessoaMotoristaNavigation?.Nome,
+                Cpf = notaFiscal?.IdEntregaNavigation.IdRotaNavigation.IdPessoaMotoristaNavigation?.Documentos.FirstOrDefault(d => d.IdTipoDocumento == Tipos.DOCUMENTO_CPF)?.Codigo
             };
 
             var endereco = notaFiscal.EnderecoNotaFiscals.FirstOrDefault()?.IdEnderecoNavigation;
-            var coordenadaDestino = Localizacao.ObterCoordenada(endereco.Logradouro, endereco.Numero ?? 0, endereco.Complemento, endereco.Bairro, endereco.Cidade, endereco.Cep).Result;
+            var coordenadaDestino = endereco == null ? null : Localizacao.ObterCoordenada(endereco.Logradouro, endereco.Numero ?? 0, endereco.Complemento, endereco.Bairro, endereco.Cidade, endereco.Cep).Result;
 
             if (coordenadaDestino != null && coordenadaDestino.Latitude != 0)
             {
@@ -296,7 +303,7 @@ namespace TransportadoraWeb.Controllers
             ViewData["Cliente"] = cliente;
             ViewData["Transportadora"] = transportadora;
             ViewData["Situacao"] = notaFiscal?.SituacaoNotaFiscals.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation?.Descricao ?? Situacoes.NF_INICIAL;
-            ViewData["Endereco"] = notaFiscal?.EnderecoNotaFiscals.FirstOrDefault().IdEnderecoNavigation;
+            ViewData["Endereco"] = notaFiscal?.EnderecoNotaFiscals.FirstOrDefault()?.IdEnderecoNavigation;
             ViewData["Motorista"] = motorista;
             ViewData["Veiculo"] = notaFiscal?.IdEntregaNavigation.IdRotaNavigation.IdVeiculoNavigation;
 
@@ -312,6 +319,8 @@ namespace TransportadoraWeb.Controllers
 
 
             var notasfiscais = new List<NotaFiscal>();
+            var admin = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
+            var idEmpresaUsuario = EMPRESA_USUARIO().IdPessoa;
 
             EMPRESA(null);
 
@@ -330,7 +339,9 @@ namespace TransportadoraWeb.Controllers
                                          .Include(nf => nf.Items)
 
 
-                                         .Where(nf => nf.IdEntregaNavigation.IdRota == id).ToListAsync();
+                                         .Where(nf => nf.IdEntregaNavigation.IdRota == id &&
+                                                      (admin || nf.IdPessoaCliente == idEmpresaUsuario || nf.IdPessoaTransportadora == idEmpresaUsuario ||
+                                                       nf.IdEntregaNavigation.IdRotaNavigation.IdPessoaEmpresa == idEmpresaUsuario)).ToListAsync();
 
 
             foreach (var notaFiscal in notasfiscais)
@@ -377,13 +388,18 @@ namespace TransportadoraWeb.Controllers
 
                 if (idRota == null || idRota == 0) return Problem("Rota não encontrada");
 
+                var admin = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
+                var idEmpresaUsuario = EMPRESA_USUARIO().IdPessoa;
+
 
                 var notasFiscais = await _context.NotaFiscals
                                   .Include(nf => nf.IdEntregaNavigation)
                                   .Include("SituacaoNotaFiscals.IdSituacaoNavigation")
                                   .Include("IdEntregaNavigation.SituacaoEntregas.IdSituacaoNavigation")
                                   .Include("EnderecoNotaFiscals.IdEnderecoNavigation")
-                                  .Where(nf => nf.IdEntregaNavigation.IdRota == idRota).ToListAsync();
+                                  .Where(nf => nf.IdEntregaNavigation.IdRota == idRota &&
+                                               (admin || nf.IdPessoaCliente == idEmpresaUsuario || nf.IdPessoaTransportadora == idEmpresaUsuario ||
+                                                nf.IdEntregaNavigation.IdRotaNavigation.IdPessoaEmpresa == idEmpresaUsuario)).ToListAsync();
 
                 var situacaoRota = Funcoes.SituacaoRota(notasFiscais.Select(nf => nf.IdEntregaNavigation).Distinct().ToList());
 

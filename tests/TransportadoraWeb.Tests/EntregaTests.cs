@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text.Json;
+using Microsoft.EntityFrameworkCore;
 using TransportadoraWeb.BD;
 using TransportadoraWeb.Constantes;
 using TransportadoraWeb.Models;
@@ -182,6 +183,44 @@ namespace TransportadoraWeb.Tests
             Assert.Contains($"id=\"cnpj-cliente\">{cnpj}<", html);
             Assert.Contains("Coordenada do destino: -23.561256, -46.655859", html);
             Assert.Contains("<td>Caixa</td>", html);
+        }
+
+        [Fact]
+        public async Task DetalhesNotaFiscal_SemEnderecoNemCnpjDoClienteETransportadoraExcluida()
+        {
+            int transportadora = Empresa(Papeis.PJ_TRANSPORTADORA), cliente = Empresa(Papeis.PJ_CLIENTE);
+            var rota = Rota(new DateTime(2031, 4, 11), transportadora, cliente, (int?)null);
+            var nota = rota.Entregas.Single().NotaFiscals.Single();
+            using (var c = programa.Contexto())
+            {
+                c.EnderecoNotaFiscals.Where(e => e.IdNotaFiscal == nota.IdNotaFiscal).ExecuteDelete();
+                c.Documentos.Where(d => d.IdPessoa == cliente).ExecuteDelete();
+                c.Pessoas.Where(p => p.IdPessoa == transportadora).ExecuteUpdate(p => p.SetProperty(x => x.DataExclusao, DateTime.Now));
+            }
+
+            var html = await Pagina(await programa.Entrar(), "/Entrega/DetalhesNotaFiscal/" + nota.IdNotaFiscal);
+
+            Assert.Contains("Coordenada do destino não encontrada.", html);
+            Assert.Contains("<td>Caixa</td>", html);
+        }
+
+        [Fact]
+        public async Task DetalhesDeOutroCliente_NotaFiscalNegadaERotaSemANota()
+        {
+            int transportadora = Empresa(Papeis.PJ_TRANSPORTADORA), cliente = Empresa(Papeis.PJ_CLIENTE), outro = Empresa(Papeis.PJ_CLIENTE);
+            var rota = Rota(new DateTime(2031, 4, 12), transportadora, cliente, Situacoes.EN_EM_ANDAMENTO);
+            var nota = rota.Entregas.Single().NotaFiscals.Single();
+
+            var doOutro = await EntrarNaEmpresa(outro);
+            var negado = await doOutro.GetAsync("/Entrega/DetalhesNotaFiscal/" + nota.IdNotaFiscal);
+            Assert.Contains("acesso-negado", negado.Headers.Location.OriginalString);
+            Assert.DoesNotContain(nota.Numero, await Pagina(doOutro, "/Entrega/DetalhesRota/" + rota.IdRota));
+            Assert.Empty(Linhas(await Json(doOutro, "/Entrega/BuscaEntregaEmAndamento?idRota=" + rota.IdRota)));
+
+            var doCliente = await EntrarNaEmpresa(cliente);
+            Assert.Contains(nota.Numero, await Pagina(doCliente, "/Entrega/DetalhesNotaFiscal/" + nota.IdNotaFiscal));
+            Assert.Contains(nota.Numero, await Pagina(doCliente, "/Entrega/DetalhesRota/" + rota.IdRota));
+            Assert.Single(Linhas(await Json(doCliente, "/Entrega/BuscaEntregaEmAndamento?idRota=" + rota.IdRota)));
         }
 
         [Fact]
