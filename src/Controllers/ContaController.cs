@@ -83,7 +83,7 @@ namespace TransportadoraWeb.Controllers
                 foreach (PessoaPessoa pp in empresasUsuario)
                 {
                     PapelPessoa papel = pp.IdPessoaEmpresaNavigation.PapelPessoas.FirstOrDefault(pa => pa.DataExclusao == null);
-                    var item = new { Id = pp.IdPessoaEmpresa, Nome = $"{pp.IdPessoaEmpresaNavigation.Nome} ({papel.IdPapelNavigation.Nome})" };
+                    var item = new { Id = pp.IdPessoaEmpresa, Nome = $"{pp.IdPessoaEmpresaNavigation.Nome} ({papel?.IdPapelNavigation.Nome})" };
                     empresas.Add(item);
                 }
                 ViewData["Empresas"] = new SelectList(empresas, "Id", "Nome");

@@ -67,6 +67,18 @@ namespace TransportadoraWeb.Tests
             Assert.Equal(HttpStatusCode.Redirect, (await Login(operador, "duplo", "senha", Pessoas.TORRE_CONTROLE.ToString())).StatusCode);
             var negado = await operador.GetAsync($"/Colaborador/Index?idEmpresa={Pessoas.TORRE_CONTROLE}");
             Assert.Contains("acesso-negado", negado.Headers.Location.OriginalString);
+
+            // Uma empresa sem papel ativo entra na lista também.
+            int semPapel;
+            using (var contexto = programa.Contexto())
+            {
+                var empresa = new Pessoa { Nome = "Sem Papel", IdTipoPessoa = Tipos.PESSOA_PJ, DataCriacao = DateTime.Now };
+                contexto.Pessoas.Add(empresa);
+                contexto.SaveChanges();
+                semPapel = empresa.IdPessoa;
+            }
+            NovoUsuario("semPapel", (Pessoas.AUTONOMOS, Papeis.PF_OPERADOR), (semPapel, Papeis.PF_OPERADOR));
+            Assert.Contains("Sem Papel (", await Html(await Login(programa.Cliente(), "semPapel", "senha")));
         }
 
         [Fact]
