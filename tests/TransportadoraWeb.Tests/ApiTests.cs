@@ -137,6 +137,11 @@ public class ApiTests : IClassFixture<Programa<ApiTests>>
         Assert.Equal(NF_ENTREGA_PARCIAL, (int)Assert.Single(nota["situacaoNotaFiscals"].AsArray())["idSituacao"]);
 
         Assert.False(await Aceito("Entregas/BuscarRotas", new { usuario.IdUsuario, UltimaConsulta = DateTime.Today.AddDays(2) }, token));
+
+        // Another driver's token gets his own routes, whatever user id the request gives.
+        var (outro, outraRota, _, _) = Motorista();
+        rotas = (await Post("Entregas/BuscarRotas", new { usuario.IdUsuario }, await Token(outro))).Item2["rotas"];
+        Assert.Equal(outraRota.IdRota, (int)Assert.Single(rotas.AsArray())["idRota"]);
     }
 
     /// <summary>The delivery and the invoice have each one open status, the one given.</summary>
@@ -232,6 +237,25 @@ public class ApiTests : IClassFixture<Programa<ApiTests>>
         var mensagens = ctx.Mensagems.Where(m => m.IdConversa == idConversa).OrderBy(m => m.IdMensagem).ToList();
         Assert.Equal("Chegando", mensagens[0].ValorTexto);
         Assert.Equal(new byte[] { 1, 2, 3 }, mensagens[1].ValorBinario);
+    }
+
+    [Fact]
+    public async Task GravarMensagem_RotaZeroUsaSempreAMesmaConversaGeral()
+    {
+        var (usuario, rota, _, _) = Motorista();
+        var geral = Mensagem(usuario.IdUsuario, new Rotum { IdPessoaMotorista = rota.IdPessoaMotorista }, conteudo: "Bom dia");
+
+        var (_, primeira) = await Post("Mensagens/GravarMensagem", geral);
+        var (_, segunda) = await Post("Mensagens/GravarMensagem", geral);
+
+        Assert.Equal((int)primeira["idConversa"], (int)segunda["idConversa"]);
+        using (var ctx = programa.Contexto())
+        {
+            var conversa = ctx.Conversas.Single(c => c.IdConversa == (int)primeira["idConversa"]);
+            Assert.Null(conversa.IdRota);
+            Assert.Equal(Tipos.CONVERSA_EMPRESA_EMPRESA, conversa.IdTipoConversa);
+        }
+        Assert.True(await Aceito("Mensagens/AlterarStatusLido", geral));
     }
 
     [Fact]

@@ -29,7 +29,7 @@ namespace TransportadoraWeb.APIs.Entregas
                 if (!ModelState.IsValid)
                     return BadRequest(new RotasResponse(false) { Mensagem = "Falha nos dados de request!" });
 
-                var usuario = await _context.Usuarios.SingleOrDefaultAsync(x => x.IdUsuario == request.IdUsuario);
+                var usuario = await _context.Usuarios.SingleOrDefaultAsync(x => x.IdUsuario == int.Parse(User.FindFirst("id").Value));
                 if (usuario == null)
                     return BadRequest(new RotasResponse(false) { Mensagem = "Usuario nao encontrado!" });
 

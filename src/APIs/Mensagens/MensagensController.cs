@@ -42,7 +42,7 @@ namespace TransportadoraWeb.APIs.Mensagens
                 //Se nao for definida uma rota, buscar conversa geral de envio entre as pessoas
                 var conversa = await _context.Conversas
                     .Include(x => x.ConversaPessoas)
-                    .SingleOrDefaultAsync(x => x.IdRota == request.IdRota &&
+                    .SingleOrDefaultAsync(x => x.IdRota == (request.IdRota == 0 ? null : request.IdRota) &&
                                                x.ConversaPessoas.Any(y => y.IdPessoa == request.IdPessoaPrimeiroParticipante) &&
                                                x.ConversaPessoas.Any(y => y.IdPessoa == request.IdPessoaSegundoParticipante));
 
@@ -50,7 +50,7 @@ namespace TransportadoraWeb.APIs.Mensagens
                 {
                     conversa = new Conversa()
                     {
-                        IdTipoConversa = request.IdRota != null ? (int)TipoConversaEnum.MotoristaEmpresa : (int)TipoConversaEnum.EmpresaEmpresa,
+                        IdTipoConversa = request.IdRota > 0 ? (int)TipoConversaEnum.MotoristaEmpresa : (int)TipoConversaEnum.EmpresaEmpresa,
                         IdRota = request.IdRota == 0 ? null : request.IdRota,
                         DataInicio = dataCriacao,
                         IdUsuarioInicio = request.IdUsuarioRemetente
@@ -174,7 +174,7 @@ namespace TransportadoraWeb.APIs.Mensagens
         private async Task<MensagemResponse> MarcarMensagens(MensagemRequest request, bool lida)
         {
             var conversa = await _context.Conversas
-                .SingleOrDefaultAsync(x => x.IdRota == request.IdRota &&
+                .SingleOrDefaultAsync(x => x.IdRota == (request.IdRota == 0 ? null : request.IdRota) &&
                                            x.ConversaPessoas.Any(y => y.IdPessoa == request.IdPessoaPrimeiroParticipante) &&
                                            x.ConversaPessoas.Any(y => y.IdPessoa == request.IdPessoaSegundoParticipante));
 
