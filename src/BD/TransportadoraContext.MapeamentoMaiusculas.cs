@@ -448,10 +448,12 @@ namespace TransportadoraWeb.BD
                     .HasColumnType("varchar(20)");
             });
 
-            // Item has no Id column. Its rows are read through the invoice's Items collection.
+            // Item has no Id column: an item is keyed by its invoice and its description.
             modelBuilder.Entity<Item>(entity =>
             {
                 entity.ToTable("ITEM");
+
+                entity.HasKey(e => new { e.IdNotaFiscal, e.DescricaoItem });
 
                 entity.Property(e => e.Quantidade).HasColumnName("QUANTIDADE")
                     .HasColumnType("int(11)");
@@ -845,11 +847,10 @@ namespace TransportadoraWeb.BD
                     .HasForeignKey(d => d.IdDestino);
             });
 
-            // Situacao and SituacaoEntrega below are both given the table name SITUACAOENTREGA,
-            // each with its own seed data.
+            // Situacao (seeded below) and SituacaoEntrega each have a table of their own.
             modelBuilder.Entity<Situacao>(entity =>
             {
-                entity.ToTable("SITUACAOENTREGA");
+                entity.ToTable("SITUACAO");
 
                 entity.Property(e => e.Id).HasColumnName("ID")
                     .HasColumnType("int(11)");
