@@ -303,7 +303,7 @@ namespace TransportadoraWeb.Controllers
             ViewData["Cliente"] = cliente;
             ViewData["Transportadora"] = transportadora;
             ViewData["Situacao"] = notaFiscal?.SituacaoNotaFiscals.FirstOrDefault(s => s.DataFim == null)?.IdSituacaoNavigation?.Descricao ?? Situacoes.NF_INICIAL;
-            ViewData["Endereco"] = notaFiscal?.EnderecoNotaFiscals.FirstOrDefault()?.IdEnderecoNavigation;
+            ViewData["Endereco"] = endereco;
             ViewData["Motorista"] = motorista;
             ViewData["Veiculo"] = notaFiscal?.IdEntregaNavigation.IdRotaNavigation.IdVeiculoNavigation;
 
@@ -372,7 +372,7 @@ namespace TransportadoraWeb.Controllers
             var situacaoRota = Funcoes.SituacaoRota(notasfiscais.Select(nf => nf.IdEntregaNavigation).Distinct().ToList());
 
             ViewData["Situacao"] = situacaoRota;
-            ViewData["Admin"] = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
+            ViewData["Admin"] = admin;
             ViewData["IdRota"] = id;
 
 
@@ -390,7 +390,6 @@ namespace TransportadoraWeb.Controllers
 
                 var admin = OPERADOR_SYSAZA() || ADMIN_SYSAZA() || ADMIN_SIS();
                 var idEmpresaUsuario = EMPRESA_USUARIO().IdPessoa;
-
 
                 var notasFiscais = await _context.NotaFiscals
                                   .Include(nf => nf.IdEntregaNavigation)
